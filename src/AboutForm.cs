@@ -1,0 +1,39 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+
+namespace InteractiveMap
+{
+    public partial class AboutForm : Form
+    {
+        public AboutForm()
+        {
+            InitializeComponent();
+
+            // Apply the current language once so the title is correct before any change event,
+            // then follow later switches.
+            LanguageManager_CurrentLanguageChanged(this, EventArgs.Empty);
+            Common.LanguageManager.CurrentLanguageChanged += new EventHandler(LanguageManager_CurrentLanguageChanged);
+        }
+
+        void LanguageManager_CurrentLanguageChanged(object sender, EventArgs e)
+        {
+            this.Text = Common.Lng.About; 
+        }
+
+        private void About_Load(object sender, EventArgs e)
+        {
+            // The text is read from the startup folder with the system ANSI code page. A missing
+            // file shows a message with its full path.
+            string ss = Path.Combine(Application.StartupPath, "About.txt");
+            if (!File.Exists(ss))
+            { 
+                txtAbout.Text = Common.Lng.FileNotFound + "!" + Environment.NewLine + ss; 
+            }
+            else
+                txtAbout.Text = File.ReadAllText(ss, Encoding.Default);
+        }
+
+    }
+}
