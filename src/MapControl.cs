@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Options;
+using static InteractiveMap.Options;
 
 namespace InteractiveMap
 {
@@ -447,6 +447,7 @@ namespace InteractiveMap
                 pictBrowser.ScrollToPoint(new Point((int)(pictBrowser.OriginalImageSize.Width * m_VisibleOthers[0].X),
                                                     (int)(pictBrowser.OriginalImageSize.Height * m_VisibleOthers[0].Y)));
             }
+            ReDrawMap();
         }
 
         /// <summary>

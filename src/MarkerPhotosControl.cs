@@ -123,7 +123,7 @@ namespace InteractiveMap
 				m_AddMarkerPhotoForm.fileBrowserTextBoxControl1.Filter = "Файл изображений(gif, jpg, jpeg, bmp, wmf, png, ico)|*.gif;*.jpg;*.jpeg;*.bmp;*.wmf;*.png;*.ico";
 				}
 			if (m_AddMarkerPhotoForm.ShowDialog() != DialogResult.OK) return;
-			string dirPath = "Images\\" + m_MarkerControl.ObjectType.Name;
+			string dirPath = Path.Combine("Images", m_MarkerControl.ObjectType.Name);
 			try
 				{
 

@@ -104,8 +104,8 @@ namespace InteractiveMap
                         continue;
                     // Case-insensitive substring match, so empty search text lists every visible
                     // marker. A null caption only matches through the description when that is
-                    // enabled.
-                    if ((O.Caption ?? string.Empty).ToLower().Contains(txtSearch.Text.ToLower()) || (chkSearchInDesc.Checked && O.Description.ToLower().Contains(txtSearch.Text.ToLower())))
+                    // enabled, or through one of the marker's Others.
+                    if ((O.Caption ?? string.Empty).ToLower().Contains(txtSearch.Text.ToLower()) || (chkSearchInDesc.Checked && O.Description.ToLower().Contains(txtSearch.Text.ToLower())) || IsOthersInFilter(O))
                     {
                         D = new TreeNode();
                         D.Text = O.Caption == null ? "Без названия" : O.Caption;
