@@ -53,17 +53,22 @@ namespace InteractiveMap
 
         public static string DataPath(string mapName)
         {
-            return Path.Combine(Path.Combine(Application.StartupPath, "Data"), mapName + ".xml");
+            return DataFile(mapName + ".xml");
         }
 
         public static string ImagePathJPG(string mapName)
         {
-            return Path.Combine(Path.Combine(Application.StartupPath, "Data"), mapName + ".jpg");
+            return DataFile(mapName + ".jpg");
         }
 
         public static string ImagePathPNG(string mapName)
         {
-            return Path.Combine(Path.Combine(Application.StartupPath, "Data"), mapName + ".png");
+            return DataFile(mapName + ".png");
+        }
+
+        private static string DataFile(string fileName)
+        {
+            return Path.Combine(Path.Combine(Application.StartupPath, "Data"), fileName);
         }
 
         private static string ChildText(XmlNode node, string name)
