@@ -20,7 +20,7 @@ namespace SLComponentsLibrary
         private Rectangle m_SrcRect;
         private bool m_Updating;
 
-        /// <summary>Raised when the user scrolls the view.</summary>
+        /// <summary>Raised when the view moves: a scroll by the user, a resize or ScrollToPoint.</summary>
         public EventHandler ScrollChanged;
 
         public event EventHandler ImageRePainted;
