@@ -71,7 +71,8 @@ namespace InteractiveMap
             return Path.Combine(Path.Combine(Application.StartupPath, "Data"), fileName);
         }
 
-        private static string ChildText(XmlNode node, string name)
+        /// <summary>Text of the named child element, empty where there is none.</summary>
+        internal static string ChildText(XmlNode node, string name)
         {
             XmlNode child = node.SelectSingleNode(name);
             return child == null ? "" : child.InnerText;

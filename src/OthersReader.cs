@@ -31,10 +31,8 @@ namespace InteractiveMap
                 // Positions are fractions of the map image, written with a point.
                 other.X = double.Parse(node.Attributes["x"].Value, CultureInfo.InvariantCulture);
                 other.Y = double.Parse(node.Attributes["y"].Value, CultureInfo.InvariantCulture);
-                XmlNode name = node.SelectSingleNode("name");
-                if (name != null) other.Caption = name.InnerText;
-                XmlNode description = node.SelectSingleNode("description");
-                if (description != null) other.Description = description.InnerText;
+                other.Caption = ObjectsReader.ChildText(node, "name");
+                other.Description = ObjectsReader.ChildText(node, "description");
                 var linked = new List<MarkerControl>();
                 foreach (XmlNode markerNode in node.SelectNodes("marker"))
                 {
