@@ -12,9 +12,10 @@ namespace InteractiveMap
             InitializeComponent();
 
             // Apply the current language once so the title is correct before any change event,
-            // then follow later switches.
+            // then follow later switches until the form is disposed.
             LanguageManager_CurrentLanguageChanged(this, EventArgs.Empty);
             Common.LanguageManager.CurrentLanguageChanged += new EventHandler(LanguageManager_CurrentLanguageChanged);
+            Disposed += delegate { Common.LanguageManager.CurrentLanguageChanged -= LanguageManager_CurrentLanguageChanged; };
         }
 
         void LanguageManager_CurrentLanguageChanged(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace InteractiveMap
 				m_LittleMap = (Image)m_OriginalLittleMap.Clone();
 			} else {
 				// Repaints the clean overview over the last frame, so only one outline shows.
-				Graphics.FromImage(m_LittleMap).DrawImage(m_OriginalLittleMap, 0, 0);
+				using (Graphics graphics = Graphics.FromImage(m_LittleMap)) graphics.DrawImage(m_OriginalLittleMap, 0, 0);
 			}
 			Graphics val = Graphics.FromImage(m_LittleMap);
 			Size size = new Size(pictureBox1.Width * panelSize.Width / pictSize.Width, pictureBox1.Height * panelSize.Height / pictSize.Height);
@@ -67,8 +67,9 @@ namespace InteractiveMap
 			// A white outline one pixel inside the black one stays visible on both dark and light
 			// map areas.
 			Rectangle rect2 = new Rectangle(point.X, point.Y, size.Width - 1, size.Height - 1);
-			val.DrawRectangle(new Pen(new SolidBrush(Color.Black), 1f), rect);
-			val.DrawRectangle(new Pen(new SolidBrush(Color.White), 1f), rect2);
+			val.DrawRectangle(Pens.Black, rect);
+			val.DrawRectangle(Pens.White, rect2);
+			val.Dispose();
 			pictureBox1.Image = m_LittleMap;
 		}
 
@@ -94,14 +95,17 @@ namespace InteractiveMap
 		{
 			if (pictureBox1.Width > 0 && pictureBox1.Height > 0) {
 				// Rebuilt at the current size. Clearing m_LittleMap makes the next DrawRectangle
-				// clone the new size.
+				// clone the new size. The bitmaps of the old size are disposed.
+				if (m_OriginalLittleMap != null) m_OriginalLittleMap.Dispose();
 				m_OriginalLittleMap = new Bitmap(pictureBox1.Width, pictureBox1.Height);
 				Graphics graphics = Graphics.FromImage(m_OriginalLittleMap);
 				if (m_Bigmap != null) {
 					graphics.DrawImage(m_Bigmap, new Rectangle(0, 0, pictureBox1.Width, pictureBox1.Height));
 					pictureBox1.Image = m_OriginalLittleMap;
+					if (m_LittleMap != null) m_LittleMap.Dispose();
 					m_LittleMap = null;
 				}
+				graphics.Dispose();
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace InteractiveMap
         /// <summary>Запрос на отображение другой карты</summary>
         public EventHandler EventShowMap;
         /// <summary>Последние аргументы нажатия мыши на карте</summary>
-        public MouseEventArgs MMouseEventArgs;
+        public MouseEventArgs MMouseEventArgs = new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0);
         private MarkerTypesManager m_MarkerManager;
         /// <summary>
         /// When false, toggling a type button still updates m_CheckedTypes, but it skips the
@@ -809,7 +809,7 @@ namespace InteractiveMap
                 }
                 else
                 {
-                    Graphics.FromImage(m_BufferImg).DrawImage(pictBrowser.VisibleImage, 0, 0);
+                    using (Graphics buffer = Graphics.FromImage(m_BufferImg)) buffer.DrawImage(pictBrowser.VisibleImage, 0, 0);
                 }
                 g = Graphics.FromImage(m_BufferImg);
             }
@@ -846,6 +846,7 @@ namespace InteractiveMap
                 CurrentMarkerControlControl.MarkerVisible = IsMapObjectCanVisibled(CurrentMarkerControlControl);
                 CurrentMarkerControlControl.DrawObjectControl(g, pictBrowser.CurrentImageSize, rectVisible, pictBrowser.ZoomPercent, false);
             }
+            g.Dispose();
 
             pictBrowser.VisibleImage = m_BufferImg;
         }
@@ -869,10 +870,8 @@ namespace InteractiveMap
                 throw new Exception(Lng.WrongMapFileFormat);
             }
 
-            var rectVisible = new Rectangle(pictBrowser.srcRect.X * pictBrowser.ZoomPercent / 100,
-                                            pictBrowser.srcRect.Y * pictBrowser.ZoomPercent / 100,
-                                            pictBrowser.srcRect.Width * pictBrowser.ZoomPercent / 100,
-                                            pictBrowser.srcRect.Height*pictBrowser.ZoomPercent/100);
+            // Every marker and Other is placed on the whole original image, whatever the view.
+            var rectVisible = new Rectangle(new Point(0, 0), pictBrowser.OriginalImageSize);
 
             foreach (MarkerControl mc in m_MarkerControlControls)
             {
@@ -883,7 +882,7 @@ namespace InteractiveMap
             {
                 foreach (Other other in m_VisibleOthers)
                 {
-                    other.Draw(g, pictBrowser.CurrentImageSize, rectVisible, true);
+                    other.Draw(g, pictBrowser.OriginalImageSize, rectVisible, true);
                 }
             }
             if (CurrentMarkerControlControl != null && CurrentMarkerControlControl.MarkerVisible)
@@ -893,6 +892,10 @@ namespace InteractiveMap
             }
             // The file format comes from the image, not from the extension of filePath.
             newImage.Save(filePath);
+            g.Dispose();
+            newImage.Dispose();
+            // Drawing for the file moved the hit-test positions; the view's ones are restored.
+            ReDrawMap();
         }
 
         /// <summary>Событие сохранения меток</summary>

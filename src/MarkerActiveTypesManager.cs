@@ -39,10 +39,10 @@ namespace InteractiveMap
         return null;
       else
       {
-        // Adds a fresh default each time no match is found, so repeated misses can leave several
-        // default entries in the list.
-        m_MarkerActiveTypes.Add(DefaultMarkerActiveType);
-        // Recursion ends because the default just added matches by name.
+        // The default is added at the first miss; later misses find that entry.
+        if (GetActiveTypeByName(DEFAULT_ACTIVETYPE_NAME, false) == null)
+          m_MarkerActiveTypes.Add(DefaultMarkerActiveType);
+        // Recursion ends because the default in the list matches by name.
         return GetActiveTypeByName(MarkerActiveTypesManager.DefaultMarkerActiveType.Name, true);
       }
     }

@@ -241,8 +241,8 @@ namespace InteractiveMap
 
             DrawCaptionBackGround(gr, rect, textSize);
 
-            gr.DrawString(Caption, m_CaptionFont,
-                          new SolidBrush(ActiveType.Color != Color.Empty ? ActiveType.Color : Color.White), rect);
+            using (var brush = new SolidBrush(ActiveType.Color != Color.Empty ? ActiveType.Color : Color.White))
+                gr.DrawString(Caption, m_CaptionFont, brush, rect);
         }
 
         private void DrawCaptionBackGround(Graphics gr,
@@ -260,7 +260,7 @@ namespace InteractiveMap
                     layoutRectangle.X = startX + i;
                     layoutRectangle.Y = startY + j;
                     gr.DrawString(Caption, m_CaptionFont,
-                                  new SolidBrush(Color.Black),
+                                  Brushes.Black,
                                   layoutRectangle);
                 }
             }
@@ -291,9 +291,9 @@ namespace InteractiveMap
 
             // The frame uses the active-type colour; the yellow selection frame drawn next covers
             // it.
-            gr.DrawRectangle(new Pen(new SolidBrush(ActiveType.Color), 2), Pos);
+            using (var pen = new Pen(ActiveType.Color, 2)) gr.DrawRectangle(pen, Pos);
 
-            if (m_selected) gr.DrawRectangle(new Pen(new SolidBrush(Color.Yellow), 2),Pos);
+            if (m_selected) using (var pen = new Pen(Color.Yellow, 2)) gr.DrawRectangle(pen, Pos);
 
             DrawCaption(gr);
         }

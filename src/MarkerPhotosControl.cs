@@ -20,7 +20,9 @@ namespace InteractiveMap
 				// Setting the same marker again keeps the current photo index.
 				if (value == m_MarkerControl) return;
 				m_MarkerControl = value;
+				Image shownImage = pictureBox1.Image;
 				pictureBox1.Image = null;
+				if (shownImage != null && shownImage != pictureBox1.ErrorImage) shownImage.Dispose();
 				lblNoImage.Visible = true;
 				tsbPrevPhoto.Enabled = false;
 				tsbNextPhoto.Enabled = false;
@@ -56,6 +58,10 @@ namespace InteractiveMap
 				tslInfo.Text = (CurrentPhotoIndex + 1).ToString() + "/" + m_MarkerControl.PhotoLinks.Count.ToString();
 				toolTip1.SetToolTip(pictureBox1, m_MarkerControl.PhotoLinks[photoIndex]);
 				string path = Path.Combine(Application.StartupPath, m_MarkerControl.PhotoLinks[photoIndex]);
+				// The replaced image is disposed, so no file stays locked by a photo no longer shown.
+				Image shownImage = pictureBox1.Image;
+				pictureBox1.Image = null;
+				if (shownImage != null && shownImage != pictureBox1.ErrorImage) shownImage.Dispose();
 				if (!File.Exists(path))
 					{
 					pictureBox1.Image = pictureBox1.ErrorImage;
@@ -134,6 +140,7 @@ namespace InteractiveMap
 			catch (Exception ex)
 				{
 				MessageBox.Show("Ошибка копирования файла" + Environment.NewLine + ex.Message);
+				return;
 				}
 			string refPath = Path.Combine(dirPath, Path.GetFileName(m_AddMarkerPhotoForm.SelectedFilePath));
 

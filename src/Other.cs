@@ -91,7 +91,7 @@ namespace InteractiveMap {
 
             DrawCaption(gr);
 
-            if (m_Selected) gr.DrawRectangle(new Pen(new SolidBrush(Color.Yellow), 2), destRect);
+            if (m_Selected) using (var pen = new Pen(Color.Yellow, 2)) gr.DrawRectangle(pen, destRect);
         }
         		// Рисует фон под подписью
 		private void DrawCaptionBackGround(Graphics gr,
@@ -105,7 +105,7 @@ namespace InteractiveMap {
 					layoutRectangle.X = startX + i;					
 					layoutRectangle.Y = startY + j;
 					gr.DrawString(Caption, m_CaptionFont,
-								new SolidBrush(Color.Black), layoutRectangle);
+								Brushes.Black, layoutRectangle);
 				}
 			}
 		}
@@ -120,7 +120,7 @@ namespace InteractiveMap {
 				
 			DrawCaptionBackGround(gr, rect,textSize);					
 			Color cCOlor = Color.White;
-			gr.DrawString(Caption, m_CaptionFont, new SolidBrush(cCOlor), rect);		
+			using (var brush = new SolidBrush(cCOlor)) gr.DrawString(Caption, m_CaptionFont, brush, rect);		
 			
 		}
         /// <summary>

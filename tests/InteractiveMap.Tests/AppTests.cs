@@ -141,13 +141,20 @@ namespace InteractiveMap.Tests
         {
             MapControl map = Start();
             string path = AppPath("Data", "snapshot.png");
+            map.ZoomPercent = 200;
+            ClickOn(Marker("Bob"));
+            Field<TextBox>(Field<OthersListControl>(map, "thingsListControl1"), "txtSearch").Text = "tale";
+            map.pictBrowser.ScrollPosition = new Point(100, 100);
+            Point shown = Marker("Town").MarkerLocation;
 
             Call(map, "SaveToImage", path);
 
+            Assert.Equal(shown, Marker("Town").MarkerLocation);
             using (var image = new Bitmap(path))
             {
                 Assert.Equal(new Size(400, 300), image.Size);
                 Assert.NotEqual(Color.SteelBlue.ToArgb(), image.GetPixel(108, 83).ToArgb());
+                Assert.NotEqual(Color.SteelBlue.ToArgb(), image.GetPixel(48, 248).ToArgb());
                 Assert.Equal(Color.SteelBlue.ToArgb(), image.GetPixel(10, 290).ToArgb());
             }
         }

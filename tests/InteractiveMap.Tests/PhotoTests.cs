@@ -20,7 +20,7 @@ namespace InteractiveMap.Tests
             get { return Field<ToolStripLabel>(Photos, "tslInfo").Text; }
         }
 
-        private void AddPhoto(string name)
+        private void AddPhoto(string name, bool copyFails = false)
         {
             string source = AppPath("Others", name);
             using (var image = new Bitmap(20, 10)) image.Save(source);
@@ -28,6 +28,7 @@ namespace InteractiveMap.Tests
             {
                 ((AddMarkerPhotoForm)form).fileBrowserTextBoxControl1.Controls.OfType<TextBox>().Single().Text = source;
                 form.DialogResult = DialogResult.OK;
+                if (copyFails) Answer(DialogResult.OK);
             });
             Call(Photos, "tsbAddPhoto_Click", null, EventArgs.Empty);
         }
@@ -44,7 +45,13 @@ namespace InteractiveMap.Tests
             Assert.Equal("1/1", Info);
             Assert.True(File.Exists(AppPath("Images", "CITY", "one.png")));
             Assert.NotSame(picture.ErrorImage, picture.Image);
+            Image first = picture.Image;
             AddPhoto("two.png");
+            Assert.Equal("2/2", Info);
+            // The photo no longer shown is disposed, so its file is not kept locked.
+            Assert.Throws<ArgumentException>(() => first.Width);
+            // A photo whose copy fails, here for a file of that name already there, gets no link.
+            AddPhoto("one.png", true);
             Assert.Equal("2/2", Info);
             Call(Photos, "tsbPrevPhoto_Click", null, EventArgs.Empty);
             Assert.Equal("1/2", Info);
