@@ -887,8 +887,7 @@ namespace InteractiveMap
             }
             if (CurrentMarkerControlControl != null && CurrentMarkerControlControl.MarkerVisible)
             {
-                // The current marker is drawn with a rectangle covering the whole original image.
-                CurrentMarkerControlControl.DrawObjectControl(g, pictBrowser.OriginalImageSize, new Rectangle(new Point(0, 0), pictBrowser.OriginalImageSize), pictBrowser.ZoomPercent, true);
+                CurrentMarkerControlControl.DrawObjectControl(g, pictBrowser.OriginalImageSize, rectVisible, pictBrowser.ZoomPercent, true);
             }
             // The file format comes from the image, not from the extension of filePath.
             newImage.Save(filePath);
