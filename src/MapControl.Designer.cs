@@ -58,7 +58,7 @@ namespace InteractiveMap
             this.dtpLittleMap = new SLComponentsLibrary.DockTextPanelControl();
             this.littleMapControl1 = new LittleMapControl();
             this.dtpEditMarker = new SLComponentsLibrary.DockTextPanelControl();
-            this.MarkerControlEditControl1 = new MarkerEditControl();
+            this.markerEditControl1 = new MarkerEditControl();
             this.dockTextPanel1 = new SLComponentsLibrary.DockTextPanelControl();
             this.searchControl1 = new SearchMarkerControl();
             this.dockTextPanelControl1 = new SLComponentsLibrary.DockTextPanelControl();
@@ -373,7 +373,7 @@ namespace InteractiveMap
             this.dtpEditMarker.Dock = DockStyle.Top;
             this.dtpEditMarker.Location = new System.Drawing.Point(0, 173);
             this.dtpEditMarker.MainPanel.BorderStyle = BorderStyle.FixedSingle;
-            this.dtpEditMarker.MainPanel.Controls.Add(this.MarkerControlEditControl1);
+            this.dtpEditMarker.MainPanel.Controls.Add(this.markerEditControl1);
             this.dtpEditMarker.MainPanel.Dock = DockStyle.Fill;
             this.dtpEditMarker.MainPanel.Location = new System.Drawing.Point(0, 23);
             this.dtpEditMarker.MainPanel.Name = "DockTextPanelControl";
@@ -385,15 +385,15 @@ namespace InteractiveMap
             this.dtpEditMarker.Size = new System.Drawing.Size(227, 328);
             this.dtpEditMarker.TabIndex = 5;
             this.dtpEditMarker.TextCaption = "Маркер";
-            this.MarkerControlEditControl1.Dock = DockStyle.Fill;
-            this.MarkerControlEditControl1.Enabled = false;
-            this.MarkerControlEditControl1.Location = new System.Drawing.Point(0, 0);
-            this.MarkerControlEditControl1.MapControl = null;
-            this.MarkerControlEditControl1.MarkerControlControl = null;
-            this.MarkerControlEditControl1.MinimumSize = new System.Drawing.Size(191, 200);
-            this.MarkerControlEditControl1.Name = "MarkerControlEditControl1";
-            this.MarkerControlEditControl1.Size = new System.Drawing.Size(225, 301);
-            this.MarkerControlEditControl1.TabIndex = 0;
+            this.markerEditControl1.Dock = DockStyle.Fill;
+            this.markerEditControl1.Enabled = false;
+            this.markerEditControl1.Location = new System.Drawing.Point(0, 0);
+            this.markerEditControl1.MapControl = null;
+            this.markerEditControl1.MarkerControl = null;
+            this.markerEditControl1.MinimumSize = new System.Drawing.Size(191, 200);
+            this.markerEditControl1.Name = "markerEditControl1";
+            this.markerEditControl1.Size = new System.Drawing.Size(225, 301);
+            this.markerEditControl1.TabIndex = 0;
             // 
             // dtpLittleMap
             //
@@ -493,7 +493,7 @@ namespace InteractiveMap
         private ToolStripMenuItem выбратьВсеToolStripMenuItem;
         private ToolStripMenuItem инвертироватьВыборToolStripMenuItem;
         private ToolStripMenuItem снятьВыборСоВсехToolStripMenuItem;
-        private MarkerEditControl MarkerControlEditControl1;
+        private MarkerEditControl markerEditControl1;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private SearchMarkerControl searchControl1;
         private ToolStripButton tbLittleMap;

@@ -29,8 +29,8 @@ namespace InteractiveMap
         /// types.
         /// </summary>
         private List<MarkerType> m_CheckedTypes;
-        private MarkerControl m_CurrentMarkerControlControl;
-        private List<MarkerControl> m_MarkerControlControls;
+        private MarkerControl m_CurrentMarkerControl;
+        private List<MarkerControl> m_MarkerControls;
         private MapOptions m_MapOptions;
         /// <summary>
         /// Reused drawing buffer. Setting it to null makes the next ReDrawMap clone VisibleImage
@@ -79,7 +79,7 @@ namespace InteractiveMap
             // FillObjects, which passes the current image size to the reader. FillObjects must run
             // before FillActiveFilter, whose SetVisibleForObjects walks the marker list.
             MarkerActiveTypesManager = markerActiveTypesManager;
-            MarkerControlEditControl1.MapControl = this;
+            markerEditControl1.MapControl = this;
             MarkerManager = markerManager;
             // Hidden while the map, markers and filters load, and shown again at the end.
             Visible = false;
@@ -88,7 +88,7 @@ namespace InteractiveMap
             LoadMapImage();
             FillObjects();
             FillActiveFilter();
-            MarkerControlEditControl1.MarkerActiveTypesManager = MarkerActiveTypesManager;
+            markerEditControl1.MarkerActiveTypesManager = MarkerActiveTypesManager;
             Visible = true;
         }
 
@@ -102,7 +102,7 @@ namespace InteractiveMap
             set
             {
                 m_MarkerManager = value;
-                MarkerControlEditControl1.MarkerTypesManager = value;
+                markerEditControl1.MarkerTypesManager = value;
                 searchControl1.MarkerManager = value;
             }
         }
@@ -152,7 +152,7 @@ namespace InteractiveMap
                 // of each setter is what ends the mutual calls: the nested setter finds its field
                 // already matching null and returns.
                 if (m_CurrentOther == value) return;
-                CurrentMarkerControlControl = null;
+                CurrentMarkerControl = null;
                 if (m_CurrentOther != null) m_CurrentOther.Selected = false;
                 m_CurrentOther = value;
                 if (m_CurrentOther != null) m_CurrentOther.Selected = true;
@@ -161,29 +161,29 @@ namespace InteractiveMap
         }
 
         /// <summary>Текущий маркер</summary>
-        private MarkerControl CurrentMarkerControlControl
+        private MarkerControl CurrentMarkerControl
         {
-            get { return m_CurrentMarkerControlControl; }
+            get { return m_CurrentMarkerControl; }
             set
             {
-                if (m_CurrentMarkerControlControl != value)
+                if (m_CurrentMarkerControl != value)
                 {
                     CurrentOther = null;
 
-                    if (m_CurrentMarkerControlControl != null)
+                    if (m_CurrentMarkerControl != null)
                     {
-                        m_CurrentMarkerControlControl.UnSelectThis();
+                        m_CurrentMarkerControl.UnSelectThis();
                     }
-                    m_CurrentMarkerControlControl = value;
-                    MarkerControlEditControl1.MarkerControlControl = m_CurrentMarkerControlControl;
-                    markerPhotosControl1.MarkerControl = m_CurrentMarkerControlControl;
+                    m_CurrentMarkerControl = value;
+                    markerEditControl1.MarkerControl = m_CurrentMarkerControl;
+                    markerPhotosControl1.MarkerControl = m_CurrentMarkerControl;
                     // With no marker selected, the selection and redraw below are skipped.
-                    if (m_CurrentMarkerControlControl == null) return;
+                    if (m_CurrentMarkerControl == null) return;
                     // Moves the selected marker to the end of the list, the order used for
                     // drawing, hit testing and saving.
-                    m_MarkerControlControls.Remove(m_CurrentMarkerControlControl);
-                    m_MarkerControlControls.Add(m_CurrentMarkerControlControl);
-                    m_CurrentMarkerControlControl.SelectThis();
+                    m_MarkerControls.Remove(m_CurrentMarkerControl);
+                    m_MarkerControls.Add(m_CurrentMarkerControl);
+                    m_CurrentMarkerControl.SelectThis();
                     ReDrawMap();
                 }
             }
@@ -241,8 +241,8 @@ namespace InteractiveMap
         /// <summary>Метки на карте</summary>
         public List<MarkerControl> Objects
         {
-            get { return m_MarkerControlControls; }
-            set { m_MarkerControlControls = value; }
+            get { return m_MarkerControls; }
+            set { m_MarkerControls = value; }
         }
 
         /// <summary>Флаг масштаба отображения карты</summary>
@@ -260,10 +260,10 @@ namespace InteractiveMap
             // The search control and the list control share the same handlers for lighting Others
             // and showing their details.
             littleMapControl1.DoBigMapAutoScrollTo += LittleMapDoBigMapAutoScrollTo;
-            MarkerControlEditControl1.ObjectChanged += MarkerControlEditControl_ObjectChanged;
-            MarkerControlEditControl1.MarkerControlControl = CurrentMarkerControlControl;
-            MarkerControlEditControl1.ObjectChangedNeedRepaint = MarkerControlEditControl1_ObjectChangedNeedRepaint;
-            searchControl1.DoChangeMarkerControlControl += ChangeFocusedMarkerControlControl;
+            markerEditControl1.ObjectChanged += markerEditControl1_ObjectChanged;
+            markerEditControl1.MarkerControl = CurrentMarkerControl;
+            markerEditControl1.ObjectChangedNeedRepaint = markerEditControl1_ObjectChangedNeedRepaint;
+            searchControl1.DoChangeMarkerControl += ChangeFocusedMarkerControl;
             searchControl1.DoLightOthers += ThingsListControl1DoLightOthers;
             searchControl1.DoShowOtherInfo += ThingsListControl1DoShowOtherInfo;
             pictBrowser.ImageRePainted += PictureBrowserControl1VisibleImageChanged;
@@ -310,7 +310,7 @@ namespace InteractiveMap
             ReDrawMap();
         }
 
-        private void MarkerControlEditControl1_ObjectChangedNeedRepaint(object sender, EventArgs e)
+        private void markerEditControl1_ObjectChangedNeedRepaint(object sender, EventArgs e)
         {
             ReDrawMap();
         }
@@ -362,7 +362,7 @@ namespace InteractiveMap
             markerControl.EventDoubleClick += McDoubleClick;
             markerControl.ObjectLocationChanged += McObjectLocationChanged;
             markerControl.ObjectTypeChanged += McObjectTypeChanged;
-            m_MarkerControlControls.Add(markerControl);
+            m_MarkerControls.Add(markerControl);
             return markerControl;
         }
 
@@ -387,7 +387,7 @@ namespace InteractiveMap
                 // menu and editor are refreshed so the type can get a checked item and the marker
                 // can pass IsTypeActive.
                 newMc.ActiveType = MarkerActiveTypesManager.GetActiveTypeByName("new", true);
-                MarkerControlEditControl1.MarkerActiveTypesManager = MarkerActiveTypesManager;
+                markerEditControl1.MarkerActiveTypesManager = MarkerActiveTypesManager;
                 FillActiveFilter();
             }
 
@@ -398,7 +398,7 @@ namespace InteractiveMap
             newmc.MarkerVisible = IsMapObjectCanVisibled(newmc);
             ReDrawMap();
             // Selecting after the redraw triggers a second redraw from the setter.
-            CurrentMarkerControlControl = newmc;
+            CurrentMarkerControl = newmc;
             searchControl1.UpdateData();
         }
 
@@ -461,7 +461,7 @@ namespace InteractiveMap
         /// </param>
         private void ThingsListControl1FocusedMarkerChanged(object sender, MarkerEventArgs e)
         {
-            CurrentMarkerControlControl = e.Marker;
+            CurrentMarkerControl = e.Marker;
             ShowControl(e.Marker);
         }
 
@@ -478,18 +478,18 @@ namespace InteractiveMap
         /// <summary>Событие изменения текущей метки</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void ChangeFocusedMarkerControlControl(object sender, EventArgs e)
+        private void ChangeFocusedMarkerControl(object sender, EventArgs e)
         {
             var mc = sender as MarkerControl;
             // The sender is the marker; it is selected only if it belongs to this map's list, but
             // the map is redrawn in every case.
             if (mc != null)
             {
-                foreach (MarkerControl mControl in m_MarkerControlControls)
+                foreach (MarkerControl mControl in m_MarkerControls)
                 {
                     if (mControl == mc)
                     {
-                        CurrentMarkerControlControl = mControl;
+                        CurrentMarkerControl = mControl;
                         ShowControl(mControl);
                         break;
                     }
@@ -503,13 +503,13 @@ namespace InteractiveMap
         public void ChangeSize(int newPercent)
         {
             pictBrowser.ZoomPercent = newPercent;
-            if (CurrentMarkerControlControl != null)
+            if (CurrentMarkerControl != null)
             {
                 // Places the current marker on the zoomed image. Example: XPercent 0.25 at a width
                 // of 1600 gives X 400.
-                m_CurrentMarkerControlControl.Location = new Point(
-                    (int)(pictBrowser.CurrentImageSize.Width * m_CurrentMarkerControlControl.XPercent),
-                    (int)(pictBrowser.CurrentImageSize.Height * m_CurrentMarkerControlControl.YPercent));
+                m_CurrentMarkerControl.Location = new Point(
+                    (int)(pictBrowser.CurrentImageSize.Width * m_CurrentMarkerControl.XPercent),
+                    (int)(pictBrowser.CurrentImageSize.Height * m_CurrentMarkerControl.YPercent));
             }
         }
 
@@ -553,7 +553,7 @@ namespace InteractiveMap
             searchControl1.MarkerManager = m_MarkerManager;
             // The list must exist before AddMarkerControl adds to it. The search control receives
             // this same instance.
-            m_MarkerControlControls = new List<MarkerControl>();
+            m_MarkerControls = new List<MarkerControl>();
             var objectReader = new ObjectsReader(ObjectName, pictBrowser.CurrentImageSize, m_MarkerManager,
                                                  MarkerActiveTypesManager);
 
@@ -561,8 +561,8 @@ namespace InteractiveMap
             {
                 AddMarkerControl(mc);
             }
-            searchControl1.MarkerControlControls = m_MarkerControlControls;
-            var othersReader = new OthersReader(ObjectName, m_MarkerControlControls);
+            searchControl1.MarkerControls = m_MarkerControls;
+            var othersReader = new OthersReader(ObjectName, m_MarkerControls);
             thingsListControl1.MarkersTypeManager = m_MarkerManager;
             m_OthersInfo = othersReader.OthersInfo;
             thingsListControl1.OthersInfo = m_OthersInfo;
@@ -571,13 +571,13 @@ namespace InteractiveMap
         /// <summary>Определение контрола метки по указанной позиции</summary>
         /// <param name="pt">Позиция</param>
         /// <returns>Возвращает контрол метки</returns>
-        private MarkerControl GetMarkerControlControlPyPoint(Point pt)
+        private MarkerControl GetMarkerControlPyPoint(Point pt)
         {
             // The current marker wins a hit test even if its type is unchecked. Other markers must
             // have a checked type; activity is not tested.
-            if (m_CurrentMarkerControlControl != null && m_CurrentMarkerControlControl.IsPointInThis(pt))
-                return m_CurrentMarkerControlControl;
-            foreach (MarkerControl mc in m_MarkerControlControls)
+            if (m_CurrentMarkerControl != null && m_CurrentMarkerControl.IsPointInThis(pt))
+                return m_CurrentMarkerControl;
+            foreach (MarkerControl mc in m_MarkerControls)
             {
                 if (IsTypeChecked(mc.ObjectType) && mc.IsPointInThis(pt))
                 {
@@ -623,7 +623,7 @@ namespace InteractiveMap
         private MarkerControl[] GetMarkerControlsPyPoint(Point pt)
         {
             var result = new List<MarkerControl>();
-            foreach (MarkerControl mc in m_MarkerControlControls)
+            foreach (MarkerControl mc in m_MarkerControls)
             {
                 if (IsTypeChecked(mc.ObjectType) && mc.IsPointInThis(pt))
                 {
@@ -736,7 +736,7 @@ namespace InteractiveMap
         /// <summary>Событие изменения метки</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void MarkerControlEditControl_ObjectChanged(object sender, EventArgs e)
+        private void markerEditControl1_ObjectChanged(object sender, EventArgs e)
         {
             // Every edit writes out the whole marker list.
             SaveObjects();
@@ -762,10 +762,10 @@ namespace InteractiveMap
         private void McObjectDelete(object sender, EventArgs e)
         {
             // The editor and selection are cleared before the marker leaves the list.
-            MarkerControlEditControl1.ClearData();
-            CurrentMarkerControlControl = null;
-            m_MarkerControlControls.RemoveAt(m_MarkerControlControls.IndexOf((MarkerControl)sender));
-            searchControl1.MarkerControlControls = m_MarkerControlControls;
+            markerEditControl1.ClearData();
+            CurrentMarkerControl = null;
+            m_MarkerControls.RemoveAt(m_MarkerControls.IndexOf((MarkerControl)sender));
+            searchControl1.MarkerControls = m_MarkerControls;
             // Reset so the next redraw starts from a fresh copy of the visible image.
             m_BufferImg = null;
             ReDrawMap();
@@ -788,7 +788,7 @@ namespace InteractiveMap
             var mc = (MarkerControl)sender;
             // Only the type filter is applied here, not the activity filter.
             mc.MarkerVisible = IsTypeChecked(mc.ObjectType);
-            searchControl1.MarkerControlControls = m_MarkerControlControls;
+            searchControl1.MarkerControls = m_MarkerControls;
             ReDrawMap();
         }
 
@@ -797,7 +797,7 @@ namespace InteractiveMap
         {
             // Also returns before FillObjects has created the marker list.
             if (!m_NeedRedrawMap) return;
-            if (m_MarkerControlControls == null) return;
+            if (m_MarkerControls == null) return;
             Graphics g;
             try
             {
@@ -825,11 +825,11 @@ namespace InteractiveMap
                                             pictBrowser.srcRect.Width * pictBrowser.ZoomPercent / 100,
                                             pictBrowser.srcRect.Height * pictBrowser.ZoomPercent / 100);
 
-            foreach (MarkerControl mc in m_MarkerControlControls)
+            foreach (MarkerControl mc in m_MarkerControls)
             {
                 // The current marker is skipped here and drawn after the Others, so it ends up on
                 // top.
-                if (!mc.MarkerVisible || mc == CurrentMarkerControlControl) continue;
+                if (!mc.MarkerVisible || mc == CurrentMarkerControl) continue;
                 mc.DrawObjectControl(g, pictBrowser.CurrentImageSize, rectVisible, pictBrowser.ZoomPercent, false);
             }
             if (m_VisibleOthers != null)
@@ -839,12 +839,12 @@ namespace InteractiveMap
                     other.Draw(g, pictBrowser.CurrentImageSize, rectVisible, false);
                 }
             }
-            if (CurrentMarkerControlControl != null)
+            if (CurrentMarkerControl != null)
             {
                 // Visibility of the current marker is recomputed against both filters on every
                 // redraw.
-                CurrentMarkerControlControl.MarkerVisible = IsMapObjectCanVisibled(CurrentMarkerControlControl);
-                CurrentMarkerControlControl.DrawObjectControl(g, pictBrowser.CurrentImageSize, rectVisible, pictBrowser.ZoomPercent, false);
+                CurrentMarkerControl.MarkerVisible = IsMapObjectCanVisibled(CurrentMarkerControl);
+                CurrentMarkerControl.DrawObjectControl(g, pictBrowser.CurrentImageSize, rectVisible, pictBrowser.ZoomPercent, false);
             }
             g.Dispose();
 
@@ -855,7 +855,7 @@ namespace InteractiveMap
         /// <param name="filePath">Имя файла для снимка</param>
         private void SaveToImage(string filePath)
         {
-            if (m_MarkerControlControls == null) return;
+            if (m_MarkerControls == null) return;
             Image newImage;
             Graphics g;
             try
@@ -873,9 +873,9 @@ namespace InteractiveMap
             // Every marker and Other is placed on the whole original image, whatever the view.
             var rectVisible = new Rectangle(new Point(0, 0), pictBrowser.OriginalImageSize);
 
-            foreach (MarkerControl mc in m_MarkerControlControls)
+            foreach (MarkerControl mc in m_MarkerControls)
             {
-                if (!mc.MarkerVisible || mc == CurrentMarkerControlControl) continue;
+                if (!mc.MarkerVisible || mc == CurrentMarkerControl) continue;
                 mc.DrawObjectControl(g, pictBrowser.OriginalImageSize,rectVisible, pictBrowser.ZoomPercent, true);
             }
             if (m_VisibleOthers != null)
@@ -885,9 +885,9 @@ namespace InteractiveMap
                     other.Draw(g, pictBrowser.OriginalImageSize, rectVisible, true);
                 }
             }
-            if (CurrentMarkerControlControl != null && CurrentMarkerControlControl.MarkerVisible)
+            if (CurrentMarkerControl != null && CurrentMarkerControl.MarkerVisible)
             {
-                CurrentMarkerControlControl.DrawObjectControl(g, pictBrowser.OriginalImageSize, rectVisible, pictBrowser.ZoomPercent, true);
+                CurrentMarkerControl.DrawObjectControl(g, pictBrowser.OriginalImageSize, rectVisible, pictBrowser.ZoomPercent, true);
             }
             // The file format comes from the image, not from the extension of filePath.
             newImage.Save(filePath);
@@ -901,13 +901,13 @@ namespace InteractiveMap
         public void SaveObjects()
         {
             // The writer is created only for its effect and is not kept.
-            new ObjectsWriter(ObjectName, m_MarkerControlControls);
+            new ObjectsWriter(ObjectName, m_MarkerControls);
         }
 
         /// <summary>Аудит флагов отображения объекта на карте</summary>
         private void SetVisibleForObjects()
         {
-            foreach (MarkerControl mc in m_MarkerControlControls)
+            foreach (MarkerControl mc in m_MarkerControls)
             {
                 mc.MarkerVisible = IsMapObjectCanVisibled(mc);
             }
@@ -917,7 +917,7 @@ namespace InteractiveMap
         /// <param name="isShow">Флаг нового отображения</param>
         private void ShowTitles(bool isShow)
         {
-            foreach (MarkerControl mc in m_MarkerControlControls)
+            foreach (MarkerControl mc in m_MarkerControls)
             {
                 mc.ShowCaption = isShow;
             }
@@ -932,13 +932,13 @@ namespace InteractiveMap
             // Clicking the current Other again keeps it selected. A marker under the click takes
             // priority over Others; empty space leaves the selection unchanged.
             if ((m_CurrentOther != null) && (m_CurrentOther.IsPointInThis(e.Location))) return;
-            MarkerControl mc = GetMarkerControlControlPyPoint(e.Location);
+            MarkerControl mc = GetMarkerControlPyPoint(e.Location);
             if (mc == null)
             {
                 Other point = GetOtherPyPoint(e.Location);
                 if (point != null) CurrentOther = point;
             }
-            else CurrentMarkerControlControl = mc;
+            else CurrentMarkerControl = mc;
         }
 
         /// <summary>Событие нажатия кнопки мыши на картинке</summary>
@@ -951,9 +951,9 @@ namespace InteractiveMap
             MMouseEventArgs = e;
             if (e.Button == MouseButtons.Right)
             {
-                MarkerControl mC = GetMarkerControlControlPyPoint(e.Location);
+                MarkerControl mC = GetMarkerControlPyPoint(e.Location);
                 if (mC == null) return;
-                CurrentMarkerControlControl = mC;
+                CurrentMarkerControl = mC;
             }
         }
 
@@ -1010,7 +1010,7 @@ namespace InteractiveMap
                 contextMenuStrip1.Items.Add(tsmiMarkers);
             }
             // Offered only when the current marker is under the point where the mouse was pressed.
-            if (m_CurrentMarkerControlControl != null && m_CurrentMarkerControlControl.IsPointInThis(MMouseEventArgs.Location))
+            if (m_CurrentMarkerControl != null && m_CurrentMarkerControl.IsPointInThis(MMouseEventArgs.Location))
             {
                 var newItem = new ToolStripMenuItem("Скрыть все типы кроме выбранного");
                 newItem.Click += TsmiHideAllBySelectedClick;
@@ -1026,7 +1026,7 @@ namespace InteractiveMap
         private void TsmiHideAllBySelectedClick(object sender, EventArgs e)
         {
             // Leaves only the current marker's type checked.
-            CheckedTypes = new List<MarkerType>(new[] {m_CurrentMarkerControlControl.ObjectType});
+            CheckedTypes = new List<MarkerType>(new[] {m_CurrentMarkerControl.ObjectType});
         }
 
         /// <summary>Событие щелчка по элементу в контекстном меню</summary>
@@ -1034,7 +1034,7 @@ namespace InteractiveMap
         /// <param name="e">Аргументы события</param>
         private void MarkerItemClick(object sender, EventArgs e)
         {
-            CurrentMarkerControlControl = (MarkerControl)((ToolStripMenuItem)sender).Tag;
+            CurrentMarkerControl = (MarkerControl)((ToolStripMenuItem)sender).Tag;
         }
 
         /// <summary>Щелчок по кнопке отображения названий</summary>
@@ -1134,12 +1134,12 @@ namespace InteractiveMap
 
             else
             {
-                if (CurrentMarkerControlControl == null) return;
+                if (CurrentMarkerControl == null) return;
                 // The marker must still be under the last mouse press for the double-click to
                 // reach it.
-                if (CurrentMarkerControlControl.IsPointInThis(MMouseEventArgs.Location))
+                if (CurrentMarkerControl.IsPointInThis(MMouseEventArgs.Location))
                 {
-                    McDoubleClick(CurrentMarkerControlControl, EventArgs.Empty);                    
+                    McDoubleClick(CurrentMarkerControl, EventArgs.Empty);                    
                 }
             }
         }
@@ -1148,7 +1148,7 @@ namespace InteractiveMap
         {
             if(e.KeyData == Keys.Delete)
             {
-                if (m_CurrentMarkerControlControl != null) m_CurrentMarkerControlControl.Delete();
+                if (m_CurrentMarkerControl != null) m_CurrentMarkerControl.Delete();
             }
         }
 

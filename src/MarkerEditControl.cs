@@ -93,7 +93,7 @@ namespace InteractiveMap
 
         /// <summary>The marker shown; null clears and disables the editor.</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public MarkerControl MarkerControlControl
+        public MarkerControl MarkerControl
         {
             get { return m_MarkerControl; }
             set

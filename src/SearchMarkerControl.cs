@@ -12,9 +12,9 @@ namespace InteractiveMap
         /// <summary>
         /// Raised with the chosen MarkerControl as sender rather than this control.
         /// </summary>
-        public EventHandler DoChangeMarkerControlControl;
+        public EventHandler DoChangeMarkerControl;
 
-        private List<MarkerControl> m_MarkerControlControls;
+        private List<MarkerControl> m_MarkerControls;
         private Dictionary<MarkerType, int> m_ObjTypesInd;
         private MarkerTypesManager m_MarkerManager;
 
@@ -44,12 +44,12 @@ namespace InteractiveMap
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public List<MarkerControl> MarkerControlControls
+        public List<MarkerControl> MarkerControls
         {
-            get { return m_MarkerControlControls; }
+            get { return m_MarkerControls; }
             set
             {
-                m_MarkerControlControls = value;
+                m_MarkerControls = value;
                 // Setting the list rebuilds the tree at once, so MarkerManager must already be
                 // assigned.
                 UpdateData();
@@ -95,10 +95,10 @@ namespace InteractiveMap
         {
             ClearObjects();
 
-            if (m_MarkerControlControls != null)
+            if (m_MarkerControls != null)
             {
                 TreeNode D, D2;
-                foreach (MarkerControl O in m_MarkerControlControls)
+                foreach (MarkerControl O in m_MarkerControls)
                 {
                     if (!O.MarkerVisible)
                         continue;
@@ -241,8 +241,8 @@ namespace InteractiveMap
 
             if (treeObjects.SelectedNode.Tag is MarkerControl)
             {
-                if (DoChangeMarkerControlControl != null)
-                    DoChangeMarkerControlControl((treeObjects.SelectedNode.Tag as MarkerControl), EventArgs.Empty);
+                if (DoChangeMarkerControl != null)
+                    DoChangeMarkerControl((treeObjects.SelectedNode.Tag as MarkerControl), EventArgs.Empty);
             }
             else if (treeObjects.SelectedNode.Tag is Other)
             { 
@@ -312,8 +312,8 @@ namespace InteractiveMap
 
         private void tsmiMarker_Click(object sender, EventArgs e)
         {
-            if (DoChangeMarkerControlControl != null)
-                DoChangeMarkerControlControl((treeObjects.SelectedNode.Tag as MarkerControl), EventArgs.Empty);
+            if (DoChangeMarkerControl != null)
+                DoChangeMarkerControl((treeObjects.SelectedNode.Tag as MarkerControl), EventArgs.Empty);
         
         }
 

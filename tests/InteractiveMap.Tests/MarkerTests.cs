@@ -27,8 +27,8 @@ namespace InteractiveMap.Tests
 
             ClickOn(Marker("Bob"));
 
-            var editor = Field<MarkerEditControl>(map, "MarkerControlEditControl1");
-            Assert.Same(Marker("Bob"), editor.MarkerControlControl);
+            var editor = Field<MarkerEditControl>(map, "markerEditControl1");
+            Assert.Same(Marker("Bob"), editor.MarkerControl);
             Assert.True(editor.Enabled);
             Assert.Equal("Bob", Field<TextBox>(editor, "txtName").Text);
             Assert.Equal("Непосещенный", ((MarkerActiveType)Field<ComboBox>(editor, "cmbbxActiveType").SelectedItem).Caption);
@@ -63,7 +63,7 @@ namespace InteractiveMap.Tests
             Assert.Equal(0.25, added.XPercent, 3);
             Assert.Equal(0.5, added.YPercent, 3);
             Assert.True(added.MarkerVisible);
-            Assert.Same(added, Field<MarkerEditControl>(map, "MarkerControlEditControl1").MarkerControlControl);
+            Assert.Same(added, Field<MarkerEditControl>(map, "markerEditControl1").MarkerControl);
             Assert.Null(Record.Exception(() => Call(map, "McDoubleClick", added, EventArgs.Empty)));
         }
 
@@ -73,7 +73,7 @@ namespace InteractiveMap.Tests
             MapControl map = Start();
             MarkerControl bob = Marker("Bob");
             ClickOn(bob);
-            var editor = Field<MarkerEditControl>(map, "MarkerControlEditControl1");
+            var editor = Field<MarkerEditControl>(map, "markerEditControl1");
             ComboBox types = Field<ComboBox>(editor, "cmbbxType");
             ComboBox activities = Field<ComboBox>(editor, "cmbbxActiveType");
 
@@ -153,7 +153,7 @@ namespace InteractiveMap.Tests
             Assert.Equal("Find sword", town.Nodes[0].Nodes[0].Text);
             tree.SelectedNode = town;
             Call(search, "treeObjects_DoubleClick", null, EventArgs.Empty);
-            Assert.Same(Marker("Town"), Field<MarkerEditControl>(map, "MarkerControlEditControl1").MarkerControlControl);
+            Assert.Same(Marker("Town"), Field<MarkerEditControl>(map, "markerEditControl1").MarkerControl);
         }
     }
 }

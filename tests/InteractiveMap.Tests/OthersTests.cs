@@ -55,7 +55,7 @@ namespace InteractiveMap.Tests
             tree.SelectedNode = sword.Nodes.Cast<TreeNode>().Single(n => n.Text == "Bob");
             Call(Field<OthersListControl>(map, "thingsListControl1"), "treeOthers_DoubleClick", null, EventArgs.Empty);
 
-            Assert.Same(Marker("Bob"), Field<MarkerEditControl>(map, "MarkerControlEditControl1").MarkerControlControl);
+            Assert.Same(Marker("Bob"), Field<MarkerEditControl>(map, "markerEditControl1").MarkerControl);
         }
 
         [Fact]
@@ -77,7 +77,7 @@ namespace InteractiveMap.Tests
             Call(map, "pictureBrowserControl1_DoubleClick", null, EventArgs.Empty);
 
             Assert.Equal("Find sword", shownName);
-            Assert.Same(Marker("Town"), Field<MarkerEditControl>(map, "MarkerControlEditControl1").MarkerControlControl);
+            Assert.Same(Marker("Town"), Field<MarkerEditControl>(map, "markerEditControl1").MarkerControl);
         }
     }
 }
