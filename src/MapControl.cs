@@ -282,10 +282,9 @@ namespace InteractiveMap
             foreach (MarkerActiveType activeType in MarkerActiveTypesManager.MarkerActiveTypes)
             {
                 m_ActiveTypes.Add(activeType);
-                var newTsmi = new ToolStripMenuItem(activeType.Caption) { Tag = activeType };
-                newTsmi.CheckOnClick = true;
-                newTsmi.Checked = true;
-                var tsmi = newTsmi;
+                var tsmi = new ToolStripMenuItem(activeType.Caption) { Tag = activeType };
+                tsmi.CheckOnClick = true;
+                tsmi.Checked = true;
                 tsmi.Click += TsmiActiveTypeClick;
                 tsddbActiveFilter.DropDownItems.Add(tsmi);
             }
@@ -391,14 +390,14 @@ namespace InteractiveMap
                 FillActiveFilter();
             }
 
-            MarkerControl newmc = AddMarkerControl(newMc);
-            newmc.ShowCaption = IsShowTitles;
+            AddMarkerControl(newMc);
+            newMc.ShowCaption = IsShowTitles;
             // The new marker may be hidden if its type or activity is filtered out, even though it
             // becomes current.
-            newmc.MarkerVisible = IsMapObjectCanVisibled(newmc);
+            newMc.MarkerVisible = IsMapObjectCanVisibled(newMc);
             ReDrawMap();
             // Selecting after the redraw triggers a second redraw from the setter.
-            CurrentMarkerControl = newmc;
+            CurrentMarkerControl = newMc;
             searchControl1.UpdateData();
         }
 
@@ -571,7 +570,7 @@ namespace InteractiveMap
         /// <summary>Определение контрола метки по указанной позиции</summary>
         /// <param name="pt">Позиция</param>
         /// <returns>Возвращает контрол метки</returns>
-        private MarkerControl GetMarkerControlPyPoint(Point pt)
+        private MarkerControl GetMarkerControlByPoint(Point pt)
         {
             // The current marker wins a hit test even if its type is unchecked. Other markers must
             // have a checked type; activity is not tested.
@@ -590,7 +589,7 @@ namespace InteractiveMap
         /// <summary>Определение метки в точке</summary>
         /// <param name="pt">Точка</param>
         /// <returns>Возвращает метку</returns>
-        private Other GetOtherPyPoint(Point pt)
+        private Other GetOtherByPoint(Point pt)
         {
             if (m_VisibleOthers == null)
                 return null;
@@ -605,7 +604,7 @@ namespace InteractiveMap
         /// <summary>Определение меток в точке</summary>
         /// <param name="pt">Точка</param>
         /// <returns>Возвращает массив меток</returns>
-        private Other[] GetOthersPyPoint(Point pt)
+        private Other[] GetOthersByPoint(Point pt)
         {
             var result = new List<Other>();
             // Returns an empty array, never null.
@@ -620,7 +619,7 @@ namespace InteractiveMap
         /// <summary>Определение массива меток по заданной точке</summary>
         /// <param name="pt">Точка</param>
         /// <returns>Возвращает массив меток</returns>
-        private MarkerControl[] GetMarkerControlsPyPoint(Point pt)
+        private MarkerControl[] GetMarkerControlsByPoint(Point pt)
         {
             var result = new List<MarkerControl>();
             foreach (MarkerControl mc in m_MarkerControls)
@@ -932,11 +931,11 @@ namespace InteractiveMap
             // Clicking the current Other again keeps it selected. A marker under the click takes
             // priority over Others; empty space leaves the selection unchanged.
             if ((m_CurrentOther != null) && (m_CurrentOther.IsPointInThis(e.Location))) return;
-            MarkerControl mc = GetMarkerControlPyPoint(e.Location);
+            MarkerControl mc = GetMarkerControlByPoint(e.Location);
             if (mc == null)
             {
-                Other point = GetOtherPyPoint(e.Location);
-                if (point != null) CurrentOther = point;
+                Other other = GetOtherByPoint(e.Location);
+                if (other != null) CurrentOther = other;
             }
             else CurrentMarkerControl = mc;
         }
@@ -951,9 +950,9 @@ namespace InteractiveMap
             MMouseEventArgs = e;
             if (e.Button == MouseButtons.Right)
             {
-                MarkerControl mC = GetMarkerControlPyPoint(e.Location);
-                if (mC == null) return;
-                CurrentMarkerControl = mC;
+                MarkerControl mc = GetMarkerControlByPoint(e.Location);
+                if (mc == null) return;
+                CurrentMarkerControl = mc;
             }
         }
 
@@ -962,8 +961,8 @@ namespace InteractiveMap
         /// <param name="e">Аргументы события</param>
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-            MarkerControl[] mcs = GetMarkerControlsPyPoint(MMouseEventArgs.Location);
-            Other[] points = GetOthersPyPoint(MMouseEventArgs.Location);
+            MarkerControl[] mcs = GetMarkerControlsByPoint(MMouseEventArgs.Location);
+            Other[] others = GetOthersByPoint(MMouseEventArgs.Location);
             // The menu is rebuilt on every opening, replacing the item set up in the designer.
             contextMenuStrip1.Items.Clear();
             var add = new ToolStripMenuItem(Lng.AddMarker);
@@ -974,28 +973,26 @@ namespace InteractiveMap
                 var tsmiMarkers = new ToolStripMenuItem(string.Format(Lng.Markers +" ({0})", mcs.Length));
                 foreach (MarkerControl mc in mcs)
                 {
-                    var newItem = new ToolStripMenuItem(mc.Caption) { Tag = mc };
-                    newItem.Image = m_MarkerManager.MarkerIcons.Images[m_MarkerManager.GetMarkerTypeIndex(mc.ObjectType)];
-                    var tsmi = newItem;
+                    var tsmi = new ToolStripMenuItem(mc.Caption) { Tag = mc };
+                    tsmi.Image = m_MarkerManager.MarkerIcons.Images[m_MarkerManager.GetMarkerTypeIndex(mc.ObjectType)];
                     tsmi.Click += MarkerItemClick;
                     tsmiMarkers.DropDownItems.Add(tsmi);
                 }
                 contextMenuStrip1.Items.Add(tsmiMarkers);
             }
-            if (points.Length > 0)
+            if (others.Length > 0)
             {
-                var newItem =
-                    new ToolStripMenuItem(string.Format("Метки ({0})", points.Length))
+                var tsmiOthers =
+                    new ToolStripMenuItem(string.Format("Метки ({0})", others.Length))
                         {
                             Image =
                                 m_MarkerManager.MarkerIcons.Images[
                                     m_MarkerManager.MarkerIcons.Images.Count -
                                     1]
                         };
-                var tsmiMarkers = newItem;
-                foreach (Other other in points)
+                foreach (Other other in others)
                 {
-                    var newItem2 = new ToolStripMenuItem(other.Caption)
+                    var tsmi = new ToolStripMenuItem(other.Caption)
                                        {
                                            Tag = other,
                                            Image =
@@ -1003,11 +1000,10 @@ namespace InteractiveMap
                                                    m_MarkerManager.MarkerIcons.Images.Count -
                                                    1]
                                        };
-                    var tsmi = newItem2;
                     tsmi.Click += OtherItemClick;
-                    tsmiMarkers.DropDownItems.Add(tsmi);
+                    tsmiOthers.DropDownItems.Add(tsmi);
                 }
-                contextMenuStrip1.Items.Add(tsmiMarkers);
+                contextMenuStrip1.Items.Add(tsmiOthers);
             }
             // Offered only when the current marker is under the point where the mouse was pressed.
             if (m_CurrentMarkerControl != null && m_CurrentMarkerControl.IsPointInThis(MMouseEventArgs.Location))
