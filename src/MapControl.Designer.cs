@@ -194,7 +194,7 @@ namespace InteractiveMap
             this.tsbTitles.Text = "toolStripButton1";
             this.tsbTitles.ToolTipText = "Названия мест на карте";
             this.tsbTitles.CheckedChanged += new System.EventHandler(this.tsbTitles_CheckedChanged);
-            this.tsbTitles.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.tsbTitles.Click += new System.EventHandler(this.tsbTitles_Click);
             // 
             // tbLittleMap
             // 
@@ -220,7 +220,7 @@ namespace InteractiveMap
             this.tbSaveToFile.Name = "tbSaveToFile";
             this.tbSaveToFile.Size = new System.Drawing.Size(21, 20);
             this.tbSaveToFile.Text = "Сохранить карту";
-            this.tbSaveToFile.Click += new System.EventHandler(this.toolStripButton1_Click_1);
+            this.tbSaveToFile.Click += new System.EventHandler(this.tbSaveToFile_Click);
             // 
             // lblPercent
             // 
@@ -276,11 +276,11 @@ namespace InteractiveMap
             this.pictBrowser.VisibleImage = null;
             this.pictBrowser.VScrollValue = 100;
             this.pictBrowser.ZoomPercent = 100;
-            this.pictBrowser.DoubleClick += new System.EventHandler(this.pictureBrowserControl1_DoubleClick);
-            this.pictBrowser.MouseMove += new MouseEventHandler(this.pictureBrowserControl2_MouseMove);
-            this.pictBrowser.MouseClick += new MouseEventHandler(this.pictureBox1_MouseClick);
-            this.pictBrowser.MouseDown += new MouseEventHandler(this.pictureBrowserControl1_MouseDown);
-            this.pictBrowser.KeyDown += new KeyEventHandler(this.pictureBrowserControl2_KeyDown);
+            this.pictBrowser.DoubleClick += new System.EventHandler(this.pictBrowser_DoubleClick);
+            this.pictBrowser.MouseMove += new MouseEventHandler(this.pictBrowser_MouseMove);
+            this.pictBrowser.MouseClick += new MouseEventHandler(this.pictBrowser_MouseClick);
+            this.pictBrowser.MouseDown += new MouseEventHandler(this.pictBrowser_MouseDown);
+            this.pictBrowser.KeyDown += new KeyEventHandler(this.pictBrowser_KeyDown);
             // 
             // dockPanel1
             //

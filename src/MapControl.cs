@@ -121,7 +121,7 @@ namespace InteractiveMap
                 // the caller's list.
                 m_CheckedTypes = value;
                 // Syncs the type buttons with the new list without a refresh per button.
-                // MapControl_CheckedChanged still runs, but its add and remove keep the list as
+                // TypeButton_CheckedChanged still runs, but its add and remove keep the list as
                 // given.
                 m_BIsNeedChangeVisibleByTypeCheck = false;
                 foreach (ToolStripItem item in toolStrip1.Items)
@@ -266,9 +266,9 @@ namespace InteractiveMap
             searchControl1.DoChangeMarkerControl += ChangeFocusedMarkerControl;
             searchControl1.DoLightOthers += ThingsListControl1DoLightOthers;
             searchControl1.DoShowOtherInfo += ThingsListControl1DoShowOtherInfo;
-            pictBrowser.ImageRePainted += PictureBrowserControl1VisibleImageChanged;
-            pictBrowser.ZoomPercentChanged += PictureBrowserControl1ZoomPercentChanged;
-            pictBrowser.ScrollChanged += PictureBrowserControl1ScrollChanged;
+            pictBrowser.ImageRePainted += PictBrowserImageRePainted;
+            pictBrowser.ZoomPercentChanged += PictBrowserZoomPercentChanged;
+            pictBrowser.ScrollChanged += PictBrowserScrollChanged;
             thingsListControl1.FocusedMarkerChanged += ThingsListControl1FocusedMarkerChanged;
             thingsListControl1.DoLightOthers += ThingsListControl1DoLightOthers;
             thingsListControl1.DoShowOtherInfo += ThingsListControl1DoShowOtherInfo;
@@ -317,7 +317,7 @@ namespace InteractiveMap
         /// <summary>Событие изменения скрола картинки в браузере</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void PictureBrowserControl1ScrollChanged(object sender, EventArgs e)
+        private void PictBrowserScrollChanged(object sender, EventArgs e)
         {
             // The minimap rectangle is computed from the viewport size, the zoomed image size and
             // the scroll position.
@@ -329,7 +329,7 @@ namespace InteractiveMap
         /// <summary>Событие изменения картинки в браузере</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void PictureBrowserControl1VisibleImageChanged(object sender, EventArgs e)
+        private void PictBrowserImageRePainted(object sender, EventArgs e)
         {
             ReDrawMap();
         }
@@ -337,7 +337,7 @@ namespace InteractiveMap
         /// <summary>Событие изменения миштаба отображения</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void PictureBrowserControl1ZoomPercentChanged(object sender, EventArgs e)
+        private void PictBrowserZoomPercentChanged(object sender, EventArgs e)
         {
             // The zoom changes the visible image size, so the buffer is rebuilt.
             m_BufferImg = null;
@@ -540,7 +540,7 @@ namespace InteractiveMap
                 var toolbutton = (ToolStripButton)toolStrip1.Items[toolStrip1.Items.Count - 1];
                 toolbutton.CheckOnClick = true;
                 toolbutton.Tag = index;
-                toolbutton.CheckedChanged += MapControl_CheckedChanged;
+                toolbutton.CheckedChanged += TypeButton_CheckedChanged;
                 toolbutton.ToolTipText = m_MarkerManager.GetMarkerType(index).Caption;
                 index++;
             }
@@ -707,7 +707,7 @@ namespace InteractiveMap
         /// <summary>Событие изменения статуса просмотра типа объекта</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void MapControl_CheckedChanged(object sender, EventArgs e)
+        private void TypeButton_CheckedChanged(object sender, EventArgs e)
         {
             MarkerType markerType = m_MarkerManager.GetMarkerType((int)((ToolStripButton)sender).Tag);
             if (((ToolStripButton)sender).Checked)
@@ -926,7 +926,7 @@ namespace InteractiveMap
         /// <summary>Событие щелчка по картинке</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void pictureBox1_MouseClick(object sender, MouseEventArgs e)
+        private void pictBrowser_MouseClick(object sender, MouseEventArgs e)
         {
             // Clicking the current Other again keeps it selected. A marker under the click takes
             // priority over Others; empty space leaves the selection unchanged.
@@ -943,7 +943,7 @@ namespace InteractiveMap
         /// <summary>Событие нажатия кнопки мыши на картинке</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void pictureBrowserControl1_MouseDown(object sender, MouseEventArgs e)
+        private void pictBrowser_MouseDown(object sender, MouseEventArgs e)
         {
             // Stored for the context menu, new-marker placement and double-click. A right click on
             // a marker selects it before the menu opens.
@@ -1036,13 +1036,13 @@ namespace InteractiveMap
         /// <summary>Щелчок по кнопке отображения названий</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void tsbTitles_Click(object sender, EventArgs e)
         { }
 
         /// <summary>Сделать снимок карты и вывести его в файл</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void toolStripButton1_Click_1(object sender, EventArgs e)
+        private void tbSaveToFile_Click(object sender, EventArgs e)
         {
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -1120,7 +1120,7 @@ namespace InteractiveMap
             m_OtherForm.ShowDialog();
         }
 
-        private void pictureBrowserControl1_DoubleClick(object sender, EventArgs e)
+        private void pictBrowser_DoubleClick(object sender, EventArgs e)
         {
             // A current Other takes precedence over the current marker.
             if (CurrentOther !=null)
@@ -1140,7 +1140,7 @@ namespace InteractiveMap
             }
         }
 
-        private void pictureBrowserControl2_KeyDown(object sender, KeyEventArgs e)
+        private void pictBrowser_KeyDown(object sender, KeyEventArgs e)
         {
             if(e.KeyData == Keys.Delete)
             {
@@ -1148,7 +1148,7 @@ namespace InteractiveMap
             }
         }
 
-        private void pictureBrowserControl2_MouseMove(object sender, MouseEventArgs e)
+        private void pictBrowser_MouseMove(object sender, MouseEventArgs e)
         {
         }
    }

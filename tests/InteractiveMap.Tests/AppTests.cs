@@ -167,7 +167,7 @@ namespace InteractiveMap.Tests
             ClickOn(town);
             town.Description = "kept";
 
-            Call(map, "pictureBrowserControl1_DoubleClick", null, EventArgs.Empty);
+            Call(map, "pictBrowser_DoubleClick", null, EventArgs.Empty);
             Application.DoEvents();
 
             Assert.Equal("Cave", Map.ObjectName);
@@ -180,7 +180,7 @@ namespace InteractiveMap.Tests
             MapControl map = Start();
             ClickOn(Marker("Bob"));
 
-            Call(map, "pictureBrowserControl1_DoubleClick", null, EventArgs.Empty);
+            Call(map, "pictBrowser_DoubleClick", null, EventArgs.Empty);
             Application.DoEvents();
 
             Assert.Same(map, Map);

@@ -40,7 +40,7 @@ namespace InteractiveMap.Tests
         {
             MapControl map = Start();
             map.MMouseEventArgs = At(Marker("Town"), MouseButtons.Right);
-            Call(map, "pictureBrowserControl1_MouseDown", null, map.MMouseEventArgs);
+            Call(map, "pictBrowser_MouseDown", null, map.MMouseEventArgs);
 
             Call(map, "contextMenuStrip1_Opening", null, new CancelEventArgs());
 
@@ -104,7 +104,7 @@ namespace InteractiveMap.Tests
             ClickOn(Marker("Bob"));
             Answer(answer);
 
-            Call(map, "pictureBrowserControl2_KeyDown", null, new KeyEventArgs(Keys.Delete));
+            Call(map, "pictBrowser_KeyDown", null, new KeyEventArgs(Keys.Delete));
 
             Assert.Equal(left, map.Objects.Select(mc => mc.Caption));
             if (answer == DialogResult.Yes)

@@ -74,7 +74,7 @@ namespace InteractiveMap.Tests
                 form.Close();
             });
 
-            Call(map, "pictureBrowserControl1_DoubleClick", null, EventArgs.Empty);
+            Call(map, "pictBrowser_DoubleClick", null, EventArgs.Empty);
 
             Assert.Equal("Find sword", shownName);
             Assert.Same(Marker("Town"), Field<MarkerEditControl>(map, "markerEditControl1").MarkerControl);

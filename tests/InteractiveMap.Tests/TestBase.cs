@@ -133,8 +133,8 @@ namespace InteractiveMap.Tests
         protected void ClickOn(MarkerControl marker)
         {
             MouseEventArgs e = At(marker);
-            Call(Map, "pictureBrowserControl1_MouseDown", null, e);
-            Call(Map, "pictureBox1_MouseClick", null, e);
+            Call(Map, "pictBrowser_MouseDown", null, e);
+            Call(Map, "pictBrowser_MouseClick", null, e);
         }
 
         /// <summary>Acts on the next modal window (a dialog or a message box) once it is shown.</summary>
