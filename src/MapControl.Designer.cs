@@ -64,7 +64,7 @@ namespace InteractiveMap
             this.dockTextPanelControl1 = new SLComponentsLibrary.DockTextPanelControl();
             this.markerPhotosControl1 = new MarkerPhotosControl();
             this.dockTextPanelControl2 = new SLComponentsLibrary.DockTextPanelControl();
-            this.thingsListControl1 = new OthersListControl();
+            this.othersListControl1 = new OthersListControl();
             this.pictBrowser = new SLComponentsLibrary.PictureBrowserControl();
             this.dockPanel1 = new SLComponentsLibrary.DockPanelControl();
             this.contextMenuStrip1.SuspendLayout();
@@ -294,7 +294,7 @@ namespace InteractiveMap
             this.dockTextPanelControl2.Expanded = false;
             this.dockTextPanelControl2.Location = new System.Drawing.Point(0, 551);
             this.dockTextPanelControl2.MainPanel.BorderStyle = BorderStyle.FixedSingle;
-            this.dockTextPanelControl2.MainPanel.Controls.Add(this.thingsListControl1);
+            this.dockTextPanelControl2.MainPanel.Controls.Add(this.othersListControl1);
             this.dockTextPanelControl2.MainPanel.Dock = DockStyle.Fill;
             this.dockTextPanelControl2.MainPanel.Location = new System.Drawing.Point(0, 23);
             this.dockTextPanelControl2.MainPanel.Name = "DockTextPanelControl";
@@ -307,11 +307,11 @@ namespace InteractiveMap
             this.dockTextPanelControl2.TabIndex = 8;
             this.dockTextPanelControl2.Text = "dockTextPanelControl2";
             this.dockTextPanelControl2.TextCaption = "Фильтр-поиск по меткам";
-            this.thingsListControl1.Dock = DockStyle.Fill;
-            this.thingsListControl1.Location = new System.Drawing.Point(0, 0);
-            this.thingsListControl1.Name = "thingsListControl1";
-            this.thingsListControl1.Size = new System.Drawing.Size(225, 0);
-            this.thingsListControl1.TabIndex = 0;
+            this.othersListControl1.Dock = DockStyle.Fill;
+            this.othersListControl1.Location = new System.Drawing.Point(0, 0);
+            this.othersListControl1.Name = "othersListControl1";
+            this.othersListControl1.Size = new System.Drawing.Size(225, 0);
+            this.othersListControl1.TabIndex = 0;
             // 
             // dockTextPanel1
             //
@@ -505,7 +505,7 @@ namespace InteractiveMap
         private ToolStrip toolStrip1;
         private ToolStripSeparator toolStripSeparator2;
         private SLComponentsLibrary.DockTextPanelControl dockTextPanelControl2;
-        private OthersListControl thingsListControl1;
+        private OthersListControl othersListControl1;
         private ToolStripDropDownButton tsddbActiveFilter;
     }
 }

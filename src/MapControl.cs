@@ -264,14 +264,14 @@ namespace InteractiveMap
             markerEditControl1.MarkerControl = CurrentMarkerControl;
             markerEditControl1.ObjectChangedNeedRepaint = markerEditControl1_ObjectChangedNeedRepaint;
             searchControl1.DoChangeMarkerControl += ChangeFocusedMarkerControl;
-            searchControl1.DoLightOthers += ThingsListControl1DoLightOthers;
-            searchControl1.DoShowOtherInfo += ThingsListControl1DoShowOtherInfo;
+            searchControl1.DoLightOthers += OthersListControl1DoLightOthers;
+            searchControl1.DoShowOtherInfo += OthersListControl1DoShowOtherInfo;
             pictBrowser.ImageRePainted += PictBrowserImageRePainted;
             pictBrowser.ZoomPercentChanged += PictBrowserZoomPercentChanged;
             pictBrowser.ScrollChanged += PictBrowserScrollChanged;
-            thingsListControl1.FocusedMarkerChanged += ThingsListControl1FocusedMarkerChanged;
-            thingsListControl1.DoLightOthers += ThingsListControl1DoLightOthers;
-            thingsListControl1.DoShowOtherInfo += ThingsListControl1DoShowOtherInfo;
+            othersListControl1.FocusedMarkerChanged += OthersListControl1FocusedMarkerChanged;
+            othersListControl1.DoLightOthers += OthersListControl1DoLightOthers;
+            othersListControl1.DoShowOtherInfo += OthersListControl1DoShowOtherInfo;
         }
 
         private void FillActiveFilter()
@@ -435,7 +435,7 @@ namespace InteractiveMap
         /// <summary>Подсветка найденных меток</summary>
         /// <param name="sender">Отправитель</param>
         /// <param name="e">Аргументы события</param>
-        private void ThingsListControl1DoLightOthers(object sender, OthersEventArgs e)
+        private void OthersListControl1DoLightOthers(object sender, OthersEventArgs e)
         {
             m_VisibleOthers = e.Others;
             // Only a search with exactly one hit selects that Other and scrolls to it. X and Y are
@@ -458,7 +458,7 @@ namespace InteractiveMap
         /// <param name="e">
         /// Аргументы события
         /// </param>
-        private void ThingsListControl1FocusedMarkerChanged(object sender, MarkerEventArgs e)
+        private void OthersListControl1FocusedMarkerChanged(object sender, MarkerEventArgs e)
         {
             CurrentMarkerControl = e.Marker;
             ShowControl(e.Marker);
@@ -562,9 +562,9 @@ namespace InteractiveMap
             }
             searchControl1.MarkerControls = m_MarkerControls;
             var othersReader = new OthersReader(ObjectName, m_MarkerControls);
-            thingsListControl1.MarkersTypeManager = m_MarkerManager;
+            othersListControl1.MarkerTypesManager = m_MarkerManager;
             m_OthersInfo = othersReader.OthersInfo;
-            thingsListControl1.OthersInfo = m_OthersInfo;
+            othersListControl1.OthersInfo = m_OthersInfo;
         }
 
         /// <summary>Определение контрола метки по указанной позиции</summary>
@@ -1101,7 +1101,7 @@ namespace InteractiveMap
             ChangeCheckObjectTypes(0);
         }
 
-        private void ThingsListControl1DoShowOtherInfo(object sender, OtherEventArgs e)
+        private void OthersListControl1DoShowOtherInfo(object sender, OtherEventArgs e)
         {
             ShowOtherInfo(e.Other);
         }
@@ -1112,7 +1112,7 @@ namespace InteractiveMap
             if (m_OtherForm == null)
             {
                 m_OtherForm = new OtherForm();
-                m_OtherForm.otherControl1.FocusedMarkerChanged += ThingsListControl1FocusedMarkerChanged;
+                m_OtherForm.otherControl1.FocusedMarkerChanged += OthersListControl1FocusedMarkerChanged;
             }
             m_OtherForm.otherControl1.MarkerTypesManager = m_MarkerManager;
             m_OtherForm.otherControl1.OthersInfo = m_OthersInfo;

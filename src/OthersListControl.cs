@@ -8,11 +8,11 @@ namespace InteractiveMap
 {
     /// <summary>
     /// Searches the Others of the map and lists them by type with their linked markers. The search
-    /// lights its hits on the map. Set MarkersTypeManager before OthersInfo.
+    /// lights its hits on the map. Set MarkerTypesManager before OthersInfo.
     /// </summary>
     public class OthersListControl : UserControl
     {
-        private MarkerTypesManager m_MarkersTypeManager;
+        private MarkerTypesManager m_MarkerTypesManager;
 
         private OthersInfo m_OthersInfo;
 
@@ -34,13 +34,13 @@ namespace InteractiveMap
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public MarkerTypesManager MarkersTypeManager
+        public MarkerTypesManager MarkerTypesManager
         {
-            get { return m_MarkersTypeManager; }
+            get { return m_MarkerTypesManager; }
             set
             {
-                m_MarkersTypeManager = value;
-                treeOthers.ImageList = m_MarkersTypeManager.MarkerIcons;
+                m_MarkerTypesManager = value;
+                treeOthers.ImageList = m_MarkerTypesManager.MarkerIcons;
             }
         }
 
@@ -67,7 +67,7 @@ namespace InteractiveMap
             treeOthers.Nodes.Clear();
             if (m_OthersInfo == null) return;
             // Others and their types take the last icon, as in the marker search.
-            int otherIcon = m_MarkersTypeManager.MarkerIcons.Images.Count - 1;
+            int otherIcon = m_MarkerTypesManager.MarkerIcons.Images.Count - 1;
             foreach (OtherType type in m_OthersInfo.OtherTypes)
             {
                 var typeNode = new TreeNode(type.Name) { Tag = type, ImageIndex = otherIcon, SelectedImageIndex = otherIcon };
@@ -83,7 +83,7 @@ namespace InteractiveMap
                     {
                         TreeNode markerNode = otherNode.Nodes.Add(marker.Caption);
                         markerNode.Tag = marker;
-                        markerNode.ImageIndex = m_MarkersTypeManager.GetMarkerTypeIndex(marker.ObjectType);
+                        markerNode.ImageIndex = m_MarkerTypesManager.GetMarkerTypeIndex(marker.ObjectType);
                         markerNode.SelectedImageIndex = markerNode.ImageIndex;
                     }
                 }

@@ -143,7 +143,7 @@ namespace InteractiveMap.Tests
             string path = AppPath("Data", "snapshot.png");
             map.ZoomPercent = 200;
             ClickOn(Marker("Bob"));
-            Field<TextBox>(Field<OthersListControl>(map, "thingsListControl1"), "txtSearch").Text = "tale";
+            Field<TextBox>(Field<OthersListControl>(map, "othersListControl1"), "txtSearch").Text = "tale";
             map.pictBrowser.ScrollPosition = new Point(100, 100);
             Point shown = Marker("Town").MarkerLocation;
 

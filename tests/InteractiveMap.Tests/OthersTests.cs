@@ -27,7 +27,7 @@ namespace InteractiveMap.Tests
         public void PanelSearch_DrawsAllHitsAtOnceAndSelectsASingleHit()
         {
             MapControl map = Start();
-            var panel = Field<OthersListControl>(map, "thingsListControl1");
+            var panel = Field<OthersListControl>(map, "othersListControl1");
             TextBox text = Field<TextBox>(panel, "txtSearch");
 
             text.Text = "Find";
@@ -49,11 +49,11 @@ namespace InteractiveMap.Tests
         public void PanelDoubleClick_OnAMarkerSelectsIt()
         {
             MapControl map = Start();
-            TreeView tree = Field<TreeView>(Field<OthersListControl>(map, "thingsListControl1"), "treeOthers");
+            TreeView tree = Field<TreeView>(Field<OthersListControl>(map, "othersListControl1"), "treeOthers");
             TreeNode sword = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Quest").Nodes.Cast<TreeNode>().Single(n => n.Text == "Find sword");
 
             tree.SelectedNode = sword.Nodes.Cast<TreeNode>().Single(n => n.Text == "Bob");
-            Call(Field<OthersListControl>(map, "thingsListControl1"), "treeOthers_DoubleClick", null, EventArgs.Empty);
+            Call(Field<OthersListControl>(map, "othersListControl1"), "treeOthers_DoubleClick", null, EventArgs.Empty);
 
             Assert.Same(Marker("Bob"), Field<MarkerEditControl>(map, "markerEditControl1").MarkerControl);
         }
@@ -62,7 +62,7 @@ namespace InteractiveMap.Tests
         public void MapDoubleClick_OnAnOtherShowsItsInfoWhoseMarkerCanBeSelected()
         {
             MapControl map = Start();
-            Field<TextBox>(Field<OthersListControl>(map, "thingsListControl1"), "txtSearch").Text = "sword";
+            Field<TextBox>(Field<OthersListControl>(map, "othersListControl1"), "txtSearch").Text = "sword";
             string shownName = null;
             WhenDialog(form =>
             {
