@@ -58,7 +58,7 @@ namespace InteractiveMap
 				// Repaints the clean overview over the last frame, so only one outline shows.
 				using (Graphics graphics = Graphics.FromImage(m_LittleMap)) graphics.DrawImage(m_OriginalLittleMap, 0, 0);
 			}
-			Graphics val = Graphics.FromImage(m_LittleMap);
+			Graphics g = Graphics.FromImage(m_LittleMap);
 			Size size = new Size(pictureBox1.Width * panelSize.Width / pictSize.Width, pictureBox1.Height * panelSize.Height / pictSize.Height);
 			// Abs accepts negative scroll offsets. The -1 and clamp keep the outline inside the
 			// image.
@@ -67,9 +67,9 @@ namespace InteractiveMap
 			// A white outline one pixel inside the black one stays visible on both dark and light
 			// map areas.
 			Rectangle rect2 = new Rectangle(point.X, point.Y, size.Width - 1, size.Height - 1);
-			val.DrawRectangle(Pens.Black, rect);
-			val.DrawRectangle(Pens.White, rect2);
-			val.Dispose();
+			g.DrawRectangle(Pens.Black, rect);
+			g.DrawRectangle(Pens.White, rect2);
+			g.Dispose();
 			pictureBox1.Image = m_LittleMap;
 		}
 
@@ -80,9 +80,8 @@ namespace InteractiveMap
 				pictureBox1.Size,
 				e.Location
 			};
-			EventHandler doBigMapAutoScrollTo = DoBigMapAutoScrollTo;
-			if (doBigMapAutoScrollTo != null) {
-				doBigMapAutoScrollTo(obj, EventArgs.Empty);
+			if (DoBigMapAutoScrollTo != null) {
+				DoBigMapAutoScrollTo(obj, EventArgs.Empty);
 			}
 		}
 
@@ -146,9 +145,8 @@ namespace InteractiveMap
 					pictureBox1.Size,
 					e.Location
 				};
-				EventHandler doBigMapAutoScrollTo = DoBigMapAutoScrollTo;
-				if (doBigMapAutoScrollTo != null) {
-					doBigMapAutoScrollTo(obj, EventArgs.Empty);
+				if (DoBigMapAutoScrollTo != null) {
+					DoBigMapAutoScrollTo(obj, EventArgs.Empty);
 				}
 			}
 		}

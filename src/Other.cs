@@ -68,7 +68,7 @@ namespace InteractiveMap {
         }
         public string ToolTip
         {
-            get { return string.Format("{3}{4}{0}{1}{2}", Caption, Environment.NewLine, Description, "Метка", Environment.NewLine); }
+            get { return string.Format("{0}{1}{2}{1}{3}", "Метка", Environment.NewLine, Caption, Description); }
         }
 
         public void Draw(Graphics gr, Size parentImageSize, Rectangle visibleArea, bool fullPicture)
@@ -119,8 +119,7 @@ namespace InteractiveMap {
 				Location.Y, textSize.Width, textSize.Height);			
 				
 			DrawCaptionBackGround(gr, rect,textSize);					
-			Color cCOlor = Color.White;
-			using (var brush = new SolidBrush(cCOlor)) gr.DrawString(Caption, m_CaptionFont, brush, rect);		
+			using (var brush = new SolidBrush(Color.White)) gr.DrawString(Caption, m_CaptionFont, brush, rect);		
 			
 		}
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
@@ -13,8 +12,6 @@ namespace InteractiveMap
 	/// </summary>
 	public class OtherControl : UserControl
 	{
-		private EventHandler <MarkerEventArgs> f;
-
 		private IContainer components = null;
 
 		private Other m_Other;
@@ -83,17 +80,7 @@ namespace InteractiveMap
 			}
 		}
 
-		public event EventHandler<MarkerEventArgs> FocusedMarkerChanged {
-			// Synchronized locks on the control instance while changing the handler list.
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			add {
-				f += value;
-			}
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove {
-				f -= value;
-			}
-		}
+		public event EventHandler<MarkerEventArgs> FocusedMarkerChanged;
 
 		public OtherControl()
 		{
@@ -111,8 +98,8 @@ namespace InteractiveMap
 			cmbbxType.SelectedIndex = cmbbxType.Items.IndexOf(m_Other.Type.Name);
 			FillMarkers();
 			// A value outside the control's Minimum..Maximum makes this setter throw.
-			nudX.Value = (decimal)(double)m_Other.X;
-			nudY.Value = (decimal)(double)m_Other.Y;
+			nudX.Value = (decimal)m_Other.X;
+			nudY.Value = (decimal)m_Other.Y;
 		}
 
 		private void FillTypes()
@@ -159,8 +146,8 @@ namespace InteractiveMap
 		{
 			// Only marker leaves raise the event. Group nodes carry a MarkerType tag and are
 			// ignored.
-			if (treeMarkers.SelectedNode != null && treeMarkers.SelectedNode.Tag is MarkerControl && f != null) {
-				f(this, new MarkerEventArgs(treeMarkers.SelectedNode.Tag as MarkerControl));
+			if (treeMarkers.SelectedNode != null && treeMarkers.SelectedNode.Tag is MarkerControl && FocusedMarkerChanged != null) {
+				FocusedMarkerChanged(this, new MarkerEventArgs(treeMarkers.SelectedNode.Tag as MarkerControl));
 			}
 		}
 

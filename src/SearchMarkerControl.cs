@@ -202,11 +202,10 @@ namespace InteractiveMap
             m_ObjTypesInd = new Dictionary<MarkerType, int>();
 
             int j = 0;
-            foreach (object o in treeObjects.Nodes )
+            foreach (TreeNode typeNode in treeObjects.Nodes)
             {
-                newNode = (TreeNode)o;
                 // Add throws if the same MarkerType appears twice in m_MarkerTypes.
-                m_ObjTypesInd.Add((MarkerType)newNode.Tag, j++);
+                m_ObjTypesInd.Add((MarkerType)typeNode.Tag, j++);
             }
         }
 
