@@ -375,7 +375,7 @@ namespace InteractiveMap
                             {
                                 XPercent = (MMouseEventArgs.Location.X + (double)pictBrowser.srcRect.X * ZoomPercent / 100.0) / pictBrowser.CurrentImageSize.Width,
                                 YPercent = (MMouseEventArgs.Location.Y + (double)pictBrowser.srcRect.Y * ZoomPercent / 100.0) / pictBrowser.CurrentImageSize.Height,
-                                ObjectType = m_MarkerManager.GetMarkerType("USER_MARKER_NAME")
+                                ObjectType = m_MarkerManager.GetMarkerType(MarkerTypesManager.USER_MARKER_NAME)
                             };
             // A new marker gets the first activity type.
             if (MarkerActiveTypesManager.MarkerActiveTypes.Count > 0)

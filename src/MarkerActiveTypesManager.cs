@@ -17,18 +17,18 @@ namespace InteractiveMap
     /// Name match ignores case and surrounding spaces. Unknown names fall back to the old numeric
     /// codes, then to null or an added default.
     /// </summary>
-    public MarkerActiveType GetActiveTypeByName(string acriveTypeName, bool needDefault)
+    public MarkerActiveType GetActiveTypeByName(string activeTypeName, bool needDefault)
     {
       // A null name throws here, before any lookup.
-      acriveTypeName = acriveTypeName.Trim();
+      activeTypeName = activeTypeName.Trim();
       foreach (MarkerActiveType aType in m_MarkerActiveTypes)
       {
-        if (String.Compare(aType.Name, acriveTypeName, true) == 0)
+        if (String.Compare(aType.Name, activeTypeName, true) == 0)
           return aType;
       }
       // Old codes "", "0", "1" and "2" are mapped to named types, so stored numeric states still
       // resolve.
-      MarkerActiveType oldActiveType = GetOldActiveType(acriveTypeName);
+      MarkerActiveType oldActiveType = GetOldActiveType(activeTypeName);
       if (oldActiveType != null) 
       {
         if (!m_MarkerActiveTypes.Contains(oldActiveType))
@@ -43,7 +43,7 @@ namespace InteractiveMap
         if (GetActiveTypeByName(DEFAULT_ACTIVETYPE_NAME, false) == null)
           m_MarkerActiveTypes.Add(DefaultMarkerActiveType);
         // Recursion ends because the default in the list matches by name.
-        return GetActiveTypeByName(MarkerActiveTypesManager.DefaultMarkerActiveType.Name, true);
+        return GetActiveTypeByName(DEFAULT_ACTIVETYPE_NAME, true);
       }
     }
 

@@ -30,7 +30,7 @@ namespace InteractiveMap
                 // Markers whose type is unknown keep the type name read from the file, so it
                 // survives a round trip instead of being replaced by the placeholder name.
                 if (string.Compare(Mark.ObjectType.Name,
-                                   "UNKNOWN_MARKER_NAME",
+                                   MarkerTypesManager.UNKNOWN_MARKER_NAME,
                                    true) == 0 && Mark.ObjectType.XmlName != string.Empty)
                     xmlMarker.SetAttribute("type", Mark.ObjectType.XmlName);
                 else xmlMarker.SetAttribute("type", Mark.ObjectType.Name);

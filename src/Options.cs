@@ -547,7 +547,7 @@ namespace InteractiveMap
             foreach (MarkerActiveType type in m_MarkerActiveTypesManager.MarkerActiveTypes)
             {
                 // The built-in default entry is never written, so reloading does not duplicate it.
-                if (String.Compare(type.Name, "DEFAULT_ACTIVETYPE", true) == 0) continue;
+                if (String.Compare(type.Name, MarkerActiveTypesManager.DEFAULT_ACTIVETYPE_NAME, true) == 0) continue;
                 var ActiveTypeColorXml = xmlDocument.CreateElement("ActiveTypeColor");
                 ActiveTypeColorXml.SetAttribute("name", type.Name);
                 ActiveTypeColorXml.SetAttribute("caption", type.Caption);
