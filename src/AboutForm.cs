@@ -27,13 +27,13 @@ namespace InteractiveMap
         {
             // The text is read from the startup folder with the system ANSI code page. A missing
             // file shows a message with its full path.
-            string ss = Path.Combine(Application.StartupPath, "About.txt");
-            if (!File.Exists(ss))
+            string path = Path.Combine(Application.StartupPath, "About.txt");
+            if (!File.Exists(path))
             { 
-                txtAbout.Text = Common.Lng.FileNotFound + "!" + Environment.NewLine + ss; 
+                txtAbout.Text = Common.Lng.FileNotFound + "!" + Environment.NewLine + path; 
             }
             else
-                txtAbout.Text = File.ReadAllText(ss, Encoding.Default);
+                txtAbout.Text = File.ReadAllText(path, Encoding.Default);
         }
 
     }

@@ -16,7 +16,7 @@ namespace InteractiveMap
         /// <summary>Запрос на отображение другой карты</summary>
         public EventHandler EventShowMap;
         /// <summary>Последние аргументы нажатия мыши на карте</summary>
-        public MouseEventArgs MMouseEventArgs = new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0);
+        public MouseEventArgs LastMouseEventArgs = new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0);
         private MarkerTypesManager m_MarkerManager;
         /// <summary>
         /// When false, toggling a type button still updates m_CheckedTypes, but it skips the
@@ -373,8 +373,8 @@ namespace InteractiveMap
             // 50 + 300 = 350; on a 1500-pixel-wide image, XPercent is about 0.233.
             var newMc = new MarkerControl
                             {
-                                XPercent = (MMouseEventArgs.Location.X + (double)pictBrowser.srcRect.X * ZoomPercent / 100.0) / pictBrowser.CurrentImageSize.Width,
-                                YPercent = (MMouseEventArgs.Location.Y + (double)pictBrowser.srcRect.Y * ZoomPercent / 100.0) / pictBrowser.CurrentImageSize.Height,
+                                XPercent = (LastMouseEventArgs.Location.X + (double)pictBrowser.srcRect.X * ZoomPercent / 100.0) / pictBrowser.CurrentImageSize.Width,
+                                YPercent = (LastMouseEventArgs.Location.Y + (double)pictBrowser.srcRect.Y * ZoomPercent / 100.0) / pictBrowser.CurrentImageSize.Height,
                                 ObjectType = m_MarkerManager.GetMarkerType(MarkerTypesManager.USER_MARKER_NAME)
                             };
             // A new marker gets the first activity type.
@@ -947,7 +947,7 @@ namespace InteractiveMap
         {
             // Stored for the context menu, new-marker placement and double-click. A right click on
             // a marker selects it before the menu opens.
-            MMouseEventArgs = e;
+            LastMouseEventArgs = e;
             if (e.Button == MouseButtons.Right)
             {
                 MarkerControl mc = GetMarkerControlByPoint(e.Location);
@@ -961,8 +961,8 @@ namespace InteractiveMap
         /// <param name="e">Аргументы события</param>
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-            MarkerControl[] mcs = GetMarkerControlsByPoint(MMouseEventArgs.Location);
-            Other[] others = GetOthersByPoint(MMouseEventArgs.Location);
+            MarkerControl[] mcs = GetMarkerControlsByPoint(LastMouseEventArgs.Location);
+            Other[] others = GetOthersByPoint(LastMouseEventArgs.Location);
             // The menu is rebuilt on every opening, replacing the item set up in the designer.
             contextMenuStrip1.Items.Clear();
             var add = new ToolStripMenuItem(Lng.AddMarker);
@@ -1006,7 +1006,7 @@ namespace InteractiveMap
                 contextMenuStrip1.Items.Add(tsmiOthers);
             }
             // Offered only when the current marker is under the point where the mouse was pressed.
-            if (m_CurrentMarkerControl != null && m_CurrentMarkerControl.IsPointInThis(MMouseEventArgs.Location))
+            if (m_CurrentMarkerControl != null && m_CurrentMarkerControl.IsPointInThis(LastMouseEventArgs.Location))
             {
                 var newItem = new ToolStripMenuItem("Скрыть все типы кроме выбранного");
                 newItem.Click += TsmiHideAllBySelectedClick;
@@ -1133,7 +1133,7 @@ namespace InteractiveMap
                 if (CurrentMarkerControl == null) return;
                 // The marker must still be under the last mouse press for the double-click to
                 // reach it.
-                if (CurrentMarkerControl.IsPointInThis(MMouseEventArgs.Location))
+                if (CurrentMarkerControl.IsPointInThis(LastMouseEventArgs.Location))
                 {
                     McDoubleClick(CurrentMarkerControl, EventArgs.Empty);                    
                 }

@@ -140,10 +140,10 @@ namespace InteractiveMap
 
         public List<string> PhotoLinks
         {
-            get { return m_pPhotoLinks; }
-            set { m_pPhotoLinks = value; }
+            get { return m_PhotoLinks; }
+            set { m_PhotoLinks = value; }
         }
-        private List<string> m_pPhotoLinks = new List<string>();
+        private List<string> m_PhotoLinks = new List<string>();
         #endregion PUBLIC_PROPERTYES
 
         /// <summary>
@@ -185,13 +185,13 @@ namespace InteractiveMap
         {
             // Appends to the existing links rather than replacing them; calling it twice keeps
             // both sets. Empty pieces from a trailing '#' are dropped.
-            m_pPhotoLinks.AddRange(photoLinks.Split(new []{"#"},StringSplitOptions.RemoveEmptyEntries));
+            m_PhotoLinks.AddRange(photoLinks.Split(new []{"#"},StringSplitOptions.RemoveEmptyEntries));
         }
 
         public string GetPhotoLinks()
         {
             var stringBuilder = new StringBuilder();
-            foreach (string link in m_pPhotoLinks)
+            foreach (string link in m_PhotoLinks)
             {
                 stringBuilder.Append(link + "#");
             }

@@ -53,19 +53,19 @@ namespace InteractiveMap
                     string name = string.Empty;
                     if (nodes[i].Attributes.GetNamedItem("name") != null)
                         name = nodes[i].Attributes["name"].Value;
-                    string caption1 = string.Empty;
+                    string caption = string.Empty;
                     if (nodes[i].Attributes.GetNamedItem("caption") != null)
-                        caption1 = nodes[i].Attributes["caption"].Value;
-                    string iconName1 = string.Empty;
+                        caption = nodes[i].Attributes["caption"].Value;
+                    string iconName = string.Empty;
                     if (nodes[i].Attributes.GetNamedItem("iconname") != null)
-                        iconName1 = nodes[i].Attributes["iconname"].Value;
-                    int height1 = 16;
-                    int widht1 = 16;
+                        iconName = nodes[i].Attributes["iconname"].Value;
+                    int height = 16;
+                    int width = 16;
                     if (nodes[i].Attributes.GetNamedItem("width") != null)
-                        widht1 = int.Parse(nodes[i].Attributes["width"].Value);
+                        width = int.Parse(nodes[i].Attributes["width"].Value);
                     if (nodes[i].Attributes.GetNamedItem("height") != null)
-                        height1 = int.Parse(nodes[i].Attributes["height"].Value);
-                    m_MarkerTypes.Add(new MarkerType(name, iconName1, caption1, height1, widht1));
+                        height = int.Parse(nodes[i].Attributes["height"].Value);
+                    m_MarkerTypes.Add(new MarkerType(name, iconName, caption, height, width));
 
                     
                 }

@@ -257,16 +257,16 @@ namespace InteractiveMap
 
                 if (formsNode == null) return result;
 
-                XmlNodeList isNodeList = formsNode.SelectNodes("Form");
+                XmlNodeList formNodes = formsNode.SelectNodes("Form");
 
-                if (isNodeList == null) return result;
-                foreach (XmlNode isNode in isNodeList)
+                if (formNodes == null) return result;
+                foreach (XmlNode formNode in formNodes)
                 {
                     var formState = new FormState();
                     // A Form without a name attribute throws here and ends the loop.
-                    formState.FormName = isNode.Attributes["name"].Value;
+                    formState.FormName = formNode.Attributes["name"].Value;
 
-                    XmlNode formLocation = isNode.SelectSingleNode("Location");
+                    XmlNode formLocation = formNode.SelectSingleNode("Location");
                     if (formLocation != null)
                     {
                         string[] location = formLocation.InnerText.Split(new[] {","},
@@ -276,14 +276,14 @@ namespace InteractiveMap
                         formState.Location = new Point(int.Parse(location[0]), int.Parse(location[1]));
                     }
 
-                    XmlNode formSize = isNode.SelectSingleNode("Size");
+                    XmlNode formSize = formNode.SelectSingleNode("Size");
                     if (formSize != null)
                     {
                         string[] size = formSize.InnerText.Split(new[] {","}, StringSplitOptions.RemoveEmptyEntries);
                         formState.Size = new Size(int.Parse(size[0]), int.Parse(size[1]));
                     }
 
-                    XmlNode formWindowState = isNode.SelectSingleNode("WindowState");
+                    XmlNode formWindowState = formNode.SelectSingleNode("WindowState");
                     if (formWindowState != null)
                     {
                         // The number is cast straight to FormWindowState with no range check; Save
@@ -291,7 +291,7 @@ namespace InteractiveMap
                         formState.WindowState = (FormWindowState) int.Parse(formWindowState.InnerText);
                     }
 
-                    XmlNode formVisible = isNode.SelectSingleNode("Visible");
+                    XmlNode formVisible = formNode.SelectSingleNode("Visible");
                     if (formVisible != null)
                     {
                         formState.Visible = bool.Parse(formVisible.InnerText);
@@ -435,14 +435,14 @@ namespace InteractiveMap
                 xmlDocument.LoadXml(@"<?xml version=""1.0"" encoding=""windows-1251"" ?><Options></Options>");
                 XmlNode OptionsXml = xmlDocument.SelectSingleNode("Options");
 
-                XmlNode AppOptions = xmlDocument.CreateElement("AppOptions");
-                OptionsXml.AppendChild(AppOptions);
+                XmlNode AppOptionsXml = xmlDocument.CreateElement("AppOptions");
+                OptionsXml.AppendChild(AppOptionsXml);
 
-                XmlNode ActiveMap = xmlDocument.CreateElement("ActiveMap");
-                ActiveMap.InnerText = appOptions.ActiveMap;
-                AppOptions.AppendChild(ActiveMap);
+                XmlNode ActiveMapXml = xmlDocument.CreateElement("ActiveMap");
+                ActiveMapXml.InnerText = appOptions.ActiveMap;
+                AppOptionsXml.AppendChild(ActiveMapXml);
 
-                XmlNode Maps = xmlDocument.CreateElement("Maps");
+                XmlNode MapsXml = xmlDocument.CreateElement("Maps");
                 string strMaps = "";
                 foreach (string map in appOptions.Maps)
                 {
@@ -450,8 +450,8 @@ namespace InteractiveMap
                     // entry.
                     strMaps += map + "#";
                 }
-                Maps.InnerText = strMaps;
-                AppOptions.AppendChild(Maps);
+                MapsXml.InnerText = strMaps;
+                AppOptionsXml.AppendChild(MapsXml);
 
                 // The section order here (Maps, ActiveTypeColors, Forms) only fixes element order
                 // in the file; the loader looks sections up by name.

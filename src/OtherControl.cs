@@ -75,8 +75,8 @@ namespace InteractiveMap
 			}
 			set {
 				m_Other = value;
-				// A null Other throws here, because Filldata dereferences it.
-				Filldata();
+				// A null Other throws here, because FillData dereferences it.
+				FillData();
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace InteractiveMap
 			InitializeComponent();
 		}
 
-		private void Filldata()
+		private void FillData()
 		{
 			FillTypes();
 			txtName.Text = m_Other.Caption;

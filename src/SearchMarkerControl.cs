@@ -27,7 +27,7 @@ namespace InteractiveMap
 
         #endregion
 
-        #region Cnstr{uc}
+        #region Constructor
 
         public SearchMarkerControl()
         {
@@ -85,9 +85,9 @@ namespace InteractiveMap
 
         void ClearObjects()
         {
-            foreach (TreeNode R in treeObjects.Nodes)
+            foreach (TreeNode typeNode in treeObjects.Nodes)
             { 
-                R.Nodes.Clear();
+                typeNode.Nodes.Clear();
             }
         }
 
@@ -97,30 +97,30 @@ namespace InteractiveMap
 
             if (m_MarkerControls != null)
             {
-                TreeNode D, D2;
-                foreach (MarkerControl O in m_MarkerControls)
+                TreeNode markerNode, typeNode;
+                foreach (MarkerControl mc in m_MarkerControls)
                 {
-                    if (!O.MarkerVisible)
+                    if (!mc.MarkerVisible)
                         continue;
                     // Case-insensitive substring match, so empty search text lists every visible
                     // marker. A null caption only matches through the description when that is
                     // enabled, or through one of the marker's Others.
-                    if ((O.Caption ?? string.Empty).ToLower().Contains(txtSearch.Text.ToLower()) || (chkSearchInDesc.Checked && O.Description.ToLower().Contains(txtSearch.Text.ToLower())) || IsOthersInFilter(O))
+                    if ((mc.Caption ?? string.Empty).ToLower().Contains(txtSearch.Text.ToLower()) || (chkSearchInDesc.Checked && mc.Description.ToLower().Contains(txtSearch.Text.ToLower())) || IsOthersInFilter(mc))
                     {
-                        D = new TreeNode();
-                        D.Text = O.Caption == null ? "Без названия" : O.Caption;
-                        if (O.Description != string.Empty)
-                            D.ToolTipText = String.Format("{0}{1}Описание: {2}", D.Text, Environment.NewLine, O.Description) ;
-                        D.Tag = O;
+                        markerNode = new TreeNode();
+                        markerNode.Text = mc.Caption == null ? "Без названия" : mc.Caption;
+                        if (mc.Description != string.Empty)
+                            markerNode.ToolTipText = String.Format("{0}{1}Описание: {2}", markerNode.Text, Environment.NewLine, mc.Description) ;
+                        markerNode.Tag = mc;
                         // Same index as the type root, so a marker shows its type's icon.
-                        D.ImageIndex = m_MarkerManager.GetMarkerTypeIndex(O.ObjectType);
-                        D.SelectedImageIndex = D.ImageIndex;
+                        markerNode.ImageIndex = m_MarkerManager.GetMarkerTypeIndex(mc.ObjectType);
+                        markerNode.SelectedImageIndex = markerNode.ImageIndex;
                         // This relies on FillObjTypes having just built m_ObjTypesInd from the
                         // sorted roots. A marker whose type is not in m_MarkerTypes throws
                         // KeyNotFoundException here.
-                        D2 = treeObjects.Nodes[m_ObjTypesInd[O.ObjectType]];
-                        D2.Nodes.Add(D);
-                        FillMarkerOthers(O, D);
+                        typeNode = treeObjects.Nodes[m_ObjTypesInd[mc.ObjectType]];
+                        typeNode.Nodes.Add(markerNode);
+                        FillMarkerOthers(mc, markerNode);
                     }
                 }
 
@@ -167,12 +167,12 @@ namespace InteractiveMap
 
         TreeNode FindOrCreateOtherTypeNode(OtherType otherType, TreeNode markerNode)
         {
-            foreach (TreeNode N in markerNode.Nodes)
+            foreach (TreeNode node in markerNode.Nodes)
             {
                 // Labels are grouped under one node per type name, matched ignoring case. Type
                 // nodes are created on demand, so new label types need no setup.
-                if (string.Compare(N.Text, otherType.Name, true) == 0)
-                    return N;
+                if (string.Compare(node.Text, otherType.Name, true) == 0)
+                    return node;
             }
             TreeNode ndType = markerNode.Nodes.Add(otherType.Name);
             ndType.Tag = otherType;
@@ -187,11 +187,11 @@ namespace InteractiveMap
             treeObjects.Nodes.Clear();
             TreeNode newNode;
 
-            foreach (MarkerType T in m_MarkerManager.m_MarkerTypes)
+            foreach (MarkerType type in m_MarkerManager.m_MarkerTypes)
             {
-                    newNode = new TreeNode(T.Caption);
-                    newNode.Tag = T;
-                    newNode.ImageIndex = m_MarkerManager.GetMarkerTypeIndex(T);
+                    newNode = new TreeNode(type.Caption);
+                    newNode.Tag = type;
+                    newNode.ImageIndex = m_MarkerManager.GetMarkerTypeIndex(type);
                     newNode.SelectedImageIndex = newNode.ImageIndex;
                     treeObjects.Nodes.Add(newNode);
             }

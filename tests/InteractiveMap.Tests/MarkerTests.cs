@@ -39,8 +39,8 @@ namespace InteractiveMap.Tests
         public void ContextMenu_ListsMarkersUnderThePoint()
         {
             MapControl map = Start();
-            map.MMouseEventArgs = At(Marker("Town"), MouseButtons.Right);
-            Call(map, "pictBrowser_MouseDown", null, map.MMouseEventArgs);
+            map.LastMouseEventArgs = At(Marker("Town"), MouseButtons.Right);
+            Call(map, "pictBrowser_MouseDown", null, map.LastMouseEventArgs);
 
             Call(map, "contextMenuStrip1_Opening", null, new CancelEventArgs());
 
@@ -54,7 +54,7 @@ namespace InteractiveMap.Tests
         public void AddMarker_PutsAUserMarkerAtThePointAndSelectsIt()
         {
             MapControl map = Start();
-            map.MMouseEventArgs = new MouseEventArgs(MouseButtons.Right, 1, 100, 150, 0);
+            map.LastMouseEventArgs = new MouseEventArgs(MouseButtons.Right, 1, 100, 150, 0);
 
             Call(map, "toolStripMenuItem1_Click", null, EventArgs.Empty);
 
