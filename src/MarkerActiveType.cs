@@ -1,7 +1,5 @@
 using System.Drawing;
 
-using Common;
-
 namespace InteractiveMap
 {
     public class MarkerActiveType

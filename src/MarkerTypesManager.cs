@@ -1,12 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using InteractiveMap;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.Windows;
 
 
 
