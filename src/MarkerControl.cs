@@ -87,7 +87,7 @@ namespace InteractiveMap
 
         #endregion PUBLIC_FIELDS
 
-        #region PUBLIC_PROPERTYES
+        #region PUBLIC_PROPERTIES
 
         // Иконка выводимая на карте.
         public Image Icon
@@ -143,7 +143,7 @@ namespace InteractiveMap
             set { m_PhotoLinks = value; }
         }
         private List<string> m_PhotoLinks = new List<string>();
-        #endregion PUBLIC_PROPERTYES
+        #endregion PUBLIC_PROPERTIES
 
         /// <summary>
         ///   Создает контрол объекта маркера.
