@@ -349,8 +349,7 @@ namespace InteractiveMap
 
         /// <summary>Добавить новую метку</summary>
         /// <param name="markerControl">Новая метка</param>
-        /// <returns>Возвращает новую метку</returns>
-        private MarkerControl AddMarkerControl(MarkerControl markerControl)
+        private void AddMarkerControl(MarkerControl markerControl)
         {
             // The icon is taken at the type's index in the manager, so imglstIcons must hold icons
             // in that order.
@@ -362,7 +361,6 @@ namespace InteractiveMap
             markerControl.ObjectLocationChanged += McObjectLocationChanged;
             markerControl.ObjectTypeChanged += McObjectTypeChanged;
             m_MarkerControls.Add(markerControl);
-            return markerControl;
         }
 
         /// <summary>Добавление новой метки по месту щелчка правой кнопки мыши</summary>
