@@ -183,9 +183,9 @@ namespace SLComponentsLibrary
             m_Updating = false;
         }
 
-        private static int Clamp(int value, ScrollBar bar)
+        private int Clamp(int value, ScrollBar bar)
         {
-            if (!bar.Visible) return 0;
+            if (m_OriginalImage == null) return 0;
             return Math.Max(0, Math.Min(value, bar.Maximum - bar.LargeChange + 1));
         }
 

@@ -194,7 +194,8 @@ namespace InteractiveMap.Tests
             map.IsShowTitles = false;
             map.CheckedTypes = new List<MarkerType> { Marker("Town").ObjectType };
             Call(Full, "ShowMap", "Cave");
-            Map.ZoomPercent = 50;
+            Map.ZoomPercent = 300;
+            Map.pictBrowser.ScrollPosition = new Point(200, 150);
             MainForm.Close();
 
             var options = new XmlDocument();
@@ -203,7 +204,8 @@ namespace InteractiveMap.Tests
             Assert.NotNull(options.SelectSingleNode("/Options/Forms/Form[@name='MainForm']"));
             Assert.NotNull(options.SelectSingleNode("/Options/ActiveTypeColors/ActiveTypeColor[@name='Visited']"));
 
-            Assert.Equal(50, Start().ZoomPercent);
+            Assert.Equal(300, Start().ZoomPercent);
+            Assert.Equal(new Point(200, 150), Map.pictBrowser.ScrollPosition);
             Call(Full, "ShowMap", "World");
             Assert.Equal(150, Map.ZoomPercent);
             Assert.False(Map.IsShowTitles);
